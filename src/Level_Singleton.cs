@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The state of the level being played, shared by every scene. The one instance carries the name
+/// of the scene that the Loading scene loads next.
+/// </summary>
+public class Level_Singleton {
+
+    private static Level_Singleton instance;
+
+    public static int maxLevelIndex = 26; //last level index of a mode
+
+    public static int _dumbChickInCurrentLevel; //eggs to save in the level being played
+
+    public string loadSceneName;
+
+    public static Level_Singleton GetInstance() {
+        if (instance == null) {
+            instance = new Level_Singleton();
+        }
+        return instance;
+    }
+}
