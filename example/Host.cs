@@ -11,19 +11,49 @@ public static class Host
     public const float Step = 0.02f;
     public const float SplashSeconds = 2f;
 
-    /// <summary>Empties the engine, opens the saved data, registers the scenes and shows the splash, then the map.</summary>
+    /// <summary>When set, each frame takes its step of real time, as on a device.</summary>
+    public static bool RealTime;
+
+    /// <summary>Empties the engine, opens the saved data, starts the game server stand-in on this
+    /// machine, registers the scenes and shows the splash, then the title screen.</summary>
     public static void Start(string prefsPath, bool logErrors = false)
     {
         Engine.Reset();
         Engine.logErrors = logErrors;
         PlayerPrefs.Open(prefsPath);
+        StartServer();
         Scenes.Register();
         Load(Scenes.SplashIndex);
         Wait(SplashSeconds);
         Load(Scenes.AfterSplashIndex);
     }
 
-    public static void Quit() { PlayerPrefs.Save(); }
+    public static void StartServer()
+    {
+        Scenes.Server?.Dispose();
+        Scenes.Server = new GameServer(Scenes.HeroNames.Length, Scenes.ItemCount, Scenes.StartLives + "," + Scenes.StartCoins + "," + Scenes.StartDiamonds);
+        Scenes.Server.Start();
+    }
+
+    public static void Quit()
+    {
+        PlayerPrefs.Save();
+        Scenes.Server?.Dispose();
+        Scenes.Server = null;
+    }
+
+    /// <summary>Runs frames until the condition holds (a download, a login), for at most the given real seconds.</summary>
+    public static bool WaitFor(Func<bool> condition, float seconds = 5f)
+    {
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > end) return false;
+            Frames(1);
+            System.Threading.Thread.Sleep(2);
+        }
+        return true;
+    }
 
     public static void Load(int index)
     {
@@ -33,7 +63,11 @@ public static class Host
 
     public static void Frames(int count)
     {
-        for (int i = 0; i < count; i++) Engine.Frame(Step);
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame(Step);
+            if (RealTime) System.Threading.Thread.Sleep((int)(Step * 1000));
+        }
     }
 
     public static void Wait(float seconds) { Frames((int)Math.Ceiling(seconds / Step - 1e-4)); }

@@ -4,18 +4,21 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     public const int SplashIndex = 0;
+    public const int MainMenuIndex = 1;
     public const int MapIndex = 2;
-    public static int AfterSplashIndex = MapIndex;
+    public static int AfterSplashIndex = MainMenuIndex;
 
     static readonly int[] HiddenLevels = { 6, 11, 16, 21, 26 };
     static readonly string[] Modes = { "Easy", "Hard", "Hell" };
 
     public static void Register()
     {
+        RegisterPrefabs();
         Engine.RegisterScene("Splash", SplashIndex, Splash);
+        Engine.RegisterScene("Level_MainMenu", MainMenuIndex, MainMenu);
         Engine.RegisterScene("Level_Main", MapIndex, LevelMap);
         for (int mode = 1; mode <= 3; mode++)
             for (int i = 1; i <= Level_Singleton.maxLevelIndex; i++)
@@ -44,21 +47,21 @@ public static class Scenes
         return c;
     }
 
-    static GameObject Label(string name, GameObject parent, string text = "")
+    public static GameObject Label(string name, GameObject parent, string text = "")
     {
         var go = Obj(name, parent);
         go.Add<UILabel>(l => l.text = text);
         return go;
     }
 
-    static GameObject Sprite(string name, GameObject parent, string sprite)
+    public static GameObject Sprite(string name, GameObject parent, string sprite)
     {
         var go = Obj(name, parent);
         go.Add<UISprite>(s => s.spriteName = sprite);
         return go;
     }
 
-    static GameObject UIRootObject()
+    public static GameObject UIRootObject()
     {
         var root = Obj("UIRoot");
         root.Add<UIRoot>();
@@ -92,17 +95,13 @@ public static class Scenes
         home.Add<LevelEnd_UI>();
     }
 
-    static void LevelMap()
+    static GameObject[] ModeMaps(GameObject parent)
     {
-        var root = UIRootObject();
-        var maps = Modes.Select((mode, m) => ModeMap(root, m + 1)).ToArray();
+        var maps = Modes.Select((mode, m) => ModeMap(parent, m + 1)).ToArray();
         maps[0].Add<UIMap_EasyMode>(u => { u.Bttn_Lvl_Easy = LevelButtons(maps[0], 1); u.EasyLvl_Hidden = HiddenButtons(maps[0], 1); });
         maps[1].Add<UIMap_HardMode>(u => { u.Bttn_Lvl_Hard = LevelButtons(maps[1], 2); u.HardLvl_Hidden = HiddenButtons(maps[1], 2); });
         maps[2].Add<UIMap_HellMode>(u => { u.Bttn_Lvl_Hell = LevelButtons(maps[2], 3); u.HellLvl_Hidden = HiddenButtons(maps[2], 3); });
-        var switcher = Obj("Switch_Panel", root);
-        Sprite("Button_F", switcher, "button_f");
-        Sprite("Button_Z", switcher, "button_z");
-        switcher.Add<Switch_PanelButton>();
+        return maps;
     }
 
     static GameObject ModeMap(GameObject root, int mode)
@@ -133,11 +132,11 @@ public static class Scenes
         return button;
     }
 
-    /// <summary>Easy and hard have a hidden level after levels 6, 11, 16, 21 and 26; hell has none after 11.
-    /// Each shows once its level is unlocked, and asks for 15 more stars than the one before.</summary>
+    /// <summary>Each mode has a hidden level beside levels 6, 11, 16, 21 and 26. Each shows once its
+    /// level is unlocked, and asks for 15 more stars than the one before.</summary>
     static UIHiddenLevel[] HiddenButtons(GameObject map, int mode)
     {
-        return HiddenLevels.Where(i => mode != 3 || i != 11).Select((level, k) =>
+        return HiddenLevels.Select((level, k) =>
         {
             var hidden = Obj("Hidden_" + level, map);
             hidden.Add<UITweener>(t => t.enabled = false);

@@ -10,6 +10,13 @@ public class Level_Singleton {
 
     public static int maxLevelIndex = 26; //last level index of a mode
 
+    public static int _levelMode; //1 easy, 2 hard, 3 hell, 4 parkour, 5 cannon
+    public static int _currentLevelIndex;
+    public static int _currentLevelSecondaryIndex; //1 for a hidden level
+    public static int _lastLevelIndex; //build index of the last scene left
+    public static int _deathsInSameLevel;
+    public static int _restartInSameLevel;
+
     public static int _dumbChickInCurrentLevel; //eggs to save in the level being played
 
     public string loadSceneName;

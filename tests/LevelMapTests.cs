@@ -17,14 +17,14 @@ public class LevelMapTests : GameTest
         ClearStars();
         Data_Singleton.unlockedLvl_Easy = 3;
         Host.Load(Scenes.MapIndex);
-        for (int i = 1; i <= 4; i++) Assert.True(Active("UIRoot/Map_Easy/Button_Lvl_" + i));
-        Assert.False(Active("UIRoot/Map_Easy/Button_Lvl_5"));
-        Assert.True(Find("UIRoot/Map_Easy/Background").GetComponent<BoxCollider>().enabled);
-        Assert.True(Find("UIRoot/Map_Easy/Button_Lvl_4").GetComponent<UITweener>().forward);
-        Assert.False(Find("UIRoot/Map_Easy/Button_Lvl_3").GetComponent<UITweener>().forward);
-        Assert.True(Active("UIRoot/Map_Hard/Button_Lvl_1"));
-        Assert.False(Active("UIRoot/Map_Hard/Button_Lvl_2"));
-        Assert.False(Find("UIRoot/Map_Hard/Background").GetComponent<BoxCollider>().enabled);
+        for (int i = 1; i <= 4; i++) Assert.True(Active("UIRoot/Menu_Map/Map_Easy/Button_Lvl_" + i));
+        Assert.False(Active("UIRoot/Menu_Map/Map_Easy/Button_Lvl_5"));
+        Assert.True(Find("UIRoot/Menu_Map/Map_Easy/Background").GetComponent<BoxCollider>().enabled);
+        Assert.True(Find("UIRoot/Menu_Map/Map_Easy/Button_Lvl_4").GetComponent<UITweener>().forward);
+        Assert.False(Find("UIRoot/Menu_Map/Map_Easy/Button_Lvl_3").GetComponent<UITweener>().forward);
+        Assert.True(Active("UIRoot/Menu_Map/Map_Hard/Button_Lvl_1"));
+        Assert.False(Active("UIRoot/Menu_Map/Map_Hard/Button_Lvl_2"));
+        Assert.False(Find("UIRoot/Menu_Map/Map_Hard/Background").GetComponent<BoxCollider>().enabled);
     }
 
     [Fact]
@@ -35,12 +35,12 @@ public class LevelMapTests : GameTest
         for (int i = 0; i < 5; i++) Data_Singleton.Star_a_Lvls_Easy[i] = Data_Singleton.Star_b_Lvls_Easy[i] = Data_Singleton.Star_c_Lvls_Easy[i] = 1;
         Host.Load(Scenes.MapIndex);
         Assert.Equal(15, Data_Singleton.StarNum_Easy);
-        Assert.True(Active("UIRoot/Map_Easy/Hidden_6/Button_Hidden"));
-        Assert.False(Active("UIRoot/Map_Easy/Hidden_6/Star_Requirement"));
-        Assert.True(Active("UIRoot/Map_Easy/Hidden_11/Star_Requirement"));
-        Assert.Equal("x30", Find("UIRoot/Map_Easy/Hidden_11/Star_Requirement/Star_01/Label").GetComponent<UILabel>().text);
-        Assert.False(Active("UIRoot/Map_Easy/Hidden_11/Button_Hidden"));
-        Assert.False(Active("UIRoot/Map_Easy/Hidden_16"));
+        Assert.True(Active("UIRoot/Menu_Map/Map_Easy/Hidden_6/Button_Hidden"));
+        Assert.False(Active("UIRoot/Menu_Map/Map_Easy/Hidden_6/Star_Requirement"));
+        Assert.True(Active("UIRoot/Menu_Map/Map_Easy/Hidden_11/Star_Requirement"));
+        Assert.Equal("x30", Find("UIRoot/Menu_Map/Map_Easy/Hidden_11/Star_Requirement/Star_01/Label").GetComponent<UILabel>().text);
+        Assert.False(Active("UIRoot/Menu_Map/Map_Easy/Hidden_11/Button_Hidden"));
+        Assert.False(Active("UIRoot/Menu_Map/Map_Easy/Hidden_16"));
     }
 
     [Fact]
@@ -53,9 +53,9 @@ public class LevelMapTests : GameTest
         Data_Singleton.Star_a_Lvls_Hard[2] = 2;
         Data_Singleton.StarNum_Hard = 15;
         Host.Load(Scenes.MapIndex);
-        Assert.Equal(new[] { false, true, false }, Stars("UIRoot/Map_Hard/Button_Lvl_2"));
-        Assert.Equal(new[] { false, false, false }, Stars("UIRoot/Map_Hard/Button_Lvl_3"));
-        Assert.Equal(new[] { false, false, true }, Stars("UIRoot/Map_Hard/Hidden_6/Button_Hidden"));
+        Assert.Equal(new[] { false, true, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_2"));
+        Assert.Equal(new[] { false, false, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_3"));
+        Assert.Equal(new[] { false, false, true }, Stars("UIRoot/Menu_Map/Map_Hard/Hidden_6/Button_Hidden"));
     }
 
     static bool[] Stars(string button)
@@ -79,10 +79,10 @@ public class LevelMapTests : GameTest
     public void SwitchButtonShowsOneOfTwo()
     {
         Host.Load(Scenes.MapIndex);
-        Assert.True(Active("UIRoot/Switch_Panel/Button_Z"));
-        Assert.False(Active("UIRoot/Switch_Panel/Button_F"));
-        Host.Click("UIRoot/Switch_Panel/Button_Z", "_show_ButtonF");
-        Assert.True(Active("UIRoot/Switch_Panel/Button_F"));
-        Assert.False(Active("UIRoot/Switch_Panel/Button_Z"));
+        Assert.True(Active("UIRoot/Menu_Map/Switch_Panel/Button_Z"));
+        Assert.False(Active("UIRoot/Menu_Map/Switch_Panel/Button_F"));
+        Host.Click("UIRoot/Menu_Map/Switch_Panel/Button_Z", "_show_ButtonF");
+        Assert.True(Active("UIRoot/Menu_Map/Switch_Panel/Button_F"));
+        Assert.False(Active("UIRoot/Menu_Map/Switch_Panel/Button_Z"));
     }
 }

@@ -24,7 +24,7 @@ public class SplashAndLoadingTests : GameTest
         Assert.False(Active("UIRoot/Logo_CrazyChicken"));
         Host.Wait(Host.SplashSeconds);
         Host.Load(Scenes.AfterSplashIndex);
-        Assert.Equal("Level_Main", Application.loadedLevelName);
+        Assert.Equal("Level_MainMenu", Application.loadedLevelName);
     }
 
     [Fact]

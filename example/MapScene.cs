@@ -1,0 +1,166 @@
+// The title screen and the level map, with the objects and Inspector values their scripts expect.
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    /// <summary>The game server stand-in the title screen's ServeLogin talks to; none: no server.</summary>
+    public static GameServer Server;
+    public static bool AllowCheats;
+    public static SystemLanguage Language = SystemLanguage.English;
+    public static Country.country EnglishCountry = Country.country.USA;
+
+    static void MainMenu()
+    {
+        var root = UIRootObject();
+        var logged = Obj("Panel_Logged", root);
+        Label("Label", logged);
+        var warning = Obj("Panel_Warning", root);
+        Label("Label", warning);
+        var manager = Obj("Panel_360Manager", root);
+        Label("Label", manager);
+        Sprite("Button_360Login", manager, "button_360");
+        var login = Obj("Panel_Login", root);
+        Sprite("Button_TouristLogin", login, "button_tourist");
+        var play = Sprite("Button_Play", root, "button_play");
+        root.Add<UI_MainMenuLevel>(u =>
+        {
+            u.Panel_Logged = logged;
+            u.Button_Continue = Sprite("Button_Continue", logged, "button_continue");
+            u.Button_ThirdLogIn = Sprite("Button_ThirdLogIn", logged, "button_360");
+            u.Panel_Warning = warning;
+            u.Panel_360Manager = manager;
+        });
+        root.Add<TVControl_MainMainMenu>(t => { t.SelectedUI = Sprite("SelectedUI", root, "tv_highlight"); t.Button_Start = play; });
+        if (Server == null || Object.FindObjectOfType(typeof(ServeLogin))) return;
+        var serve = Obj("ServeLogin");
+        serve.Add<ServeLogin>(s =>
+        {
+            s.url_LogIn = Server.Url + "login.php";
+            s.url_DataSave = Server.Url + "dataSave.php";
+            s.url_DataLoad = Server.Url + "dataLoad.php";
+            s.url_Pay = Server.Url + "pay.php";
+        });
+        Obj("Unity360_Bridge", serve).Add<Unity360_Bridge>();
+    }
+
+    static void LevelMap()
+    {
+        var root = UIRootObject();
+        var menu = Obj("Menu_Map", root);
+        var maps = ModeMaps(menu);
+        menu.Add<UIMenu_Center>(m => { m.Map_Easy = maps[0]; m.Map_Hard = maps[1]; m.Map_Hell = maps[2]; });
+        foreach (var mode in Modes) Sprite("Tab_" + mode, menu, "tab_" + mode.ToLowerInvariant());
+        Sprite("Button_Rewards_Oil", menu, "button_oil");
+        Sprite("Button_Rewards_Cannon", menu, "button_cannon");
+        var switcher = Obj("Switch_Panel", menu);
+        Sprite("Button_F", switcher, "button_f");
+        Sprite("Button_Z", switcher, "button_z");
+        switcher.Add<Switch_PanelButton>();
+
+        var right = Obj("Anchor_ButtomRight", root);
+        var hero = Sprite("Button_Hero", right, "hero_icon");
+        var heroName = Label("Label_HeroName", hero);
+        var achievement = Sprite("Button_Achievement", right, "button_achievement");
+        var luckyDraw = Sprite("Button_LuckyDraw", right, "button_luckydraw");
+        var left = Obj("Anchor_ButtomLeft", root);
+        var signUp = Sprite("Button_SignUp", left, "button_signup");
+        left.Add<UI_AnchorTopLeft>(a => a.SignUpButton = signUp);
+        foreach (var language in new[] { "Label_CHN", "Label_ENG", "Label_Thai", "Label_Vitnam" }) Label(language, left, language.Substring(6));
+
+        var loading = Obj("LoadingBackground", root);
+        var heroInfo = HeroPanel(root);
+        root.Add<UI_MainLevel>(u =>
+        {
+            u.HeroIcon = hero.GetComponent<UISprite>();
+            u.HeroName = heroName.GetComponent<UILabel>();
+            u.Menu_Map = menu;
+            u.Anchor_ButtomRight = right;
+            u.Anchor_ButtomLeft = left;
+            u.IOSSocial_Background = Obj("IOSSocial_Background", root);
+            u.Achievement_Panel = Obj("Achievement_Panel", root);
+            u.LoadingBackground = loading;
+            u.Loading_Logo_DumbChicken = Sprite("Loading_Logo_DumbChicken", loading, "logo_dumbchicken");
+            u.Loading_Logo_CrazyChicken = Sprite("Loading_Logo_CrazyChicken", loading, "logo_crazychicken");
+            u.Panel_SignUp = SignUpPanel(root);
+            u.Panel_Shop = Obj("Panel_Shop", root);
+            u.Panel_Shop.Add<UIPanel_Shop>();
+            u.Panel_NotEnoughLife = Obj("Panel_NotEnoughLife", root);
+            u.Panel_NotEnoughCoin = Obj("Panel_NotEnoughCoin", root);
+            u.Panel_HeroInfo = heroInfo;
+            u.Panel_LevelInfo = LevelPanel("Panel_LevelInfo", root);
+            u.Panel_RewardLevelInfo = LevelPanel("Panel_RewardLevelInfo", root);
+            u.Panel_LuckyDraw = Obj("Panel_LuckyDraw", root);
+            var eggs = Enumerable.Range(1, 3).Select(i => Sprite("Egg_" + i, u.Panel_LuckyDraw, "egg")).ToArray();
+            u.Panel_LuckyDraw.Add<UIPanel_LuckyDraw>(l => l.Eggs = eggs);
+            u.Panel_FacebookRewards = Obj("Panel_FacebookRewards", root);
+            u.Tips_Achv = Sprite("Tips_Achv", achievement, "tips");
+            u.Tips_BttnAnim_LuckyDraw = luckyDraw.Add<UITweener>(t => t.enabled = false);
+            u.PanelTips_NewAchvText = Obj("PanelTips_NewAchvText", root);
+            Label("Label_Tips", u.PanelTips_NewAchvText);
+            Label("Label_Name", u.PanelTips_NewAchvText);
+            u.CheatButton_ReleaseAll = Sprite("CheatButton_ReleaseAll", left, "button_cheat");
+            u.CheatButton_DeleteAll = Sprite("CheatButton_DeleteAll", left, "button_cheat");
+            u.Button_Shop = Sprite("Button_Shop", right, "button_shop");
+            u.Button_GameCenter = Sprite("Button_GameCenter", right, "button_gamecenter");
+            u.Button_ThirdLogIn = Sprite("Button_ThirdLogIn", right, "button_360");
+            u.Panel_Tips = Obj("Panel_Tips", root);
+            Label("Label_Tips", u.Panel_Tips);
+        });
+        var help = Obj("Help", root);
+        help.Add<UI_MainLevel_Help>(h => h.HelpPanel = Obj("HelpPanel", help, false));
+
+        GameLists();
+        Obj("GameManagerSpawner").Add<GameManagerSpawner>(s =>
+        {
+            s.gamamanger = GameManagerPrefab();
+            s.b_FreeVersion = true;
+            s.b_AllowCheatButton = AllowCheats;
+            s.langue_Sel = Language;
+            s.EnglishCountry_Sel = new Country { EnglishCountryList = EnglishCountry };
+            s.packageConfig = new PackageConfig { PackageName_Test = "com.example.chick.test", PackageName_GooglePlay = "com.example.chick" };
+            s.SdkTrigger = new SDKTrigger { b_Everyplay = true, b_IOSNative = true, b_UnityAds = true, b_Chartboost = true };
+            s.SDK_Everyplay = Engine.Prefab(null, () => { var g = Obj("SDK_Everyplay"); g.Add<EveryPlay_Control>(); return g; });
+            s.SDK_IOSNative = Engine.Prefab(null, () => { var g = Obj("SDK_IOSNative"); g.Add<IOSNative_Control>(); return g; });
+            s.SDK_UnityAds = Engine.Prefab(null, () => { var g = Obj("SDK_UnityAds"); g.Add<UnityAds_Control>(); return g; });
+            s.SDK_Chartboost = Engine.Prefab(null, () => { var g = Obj("SDK_Chartboost"); g.Add<Chartboost_Control>(); return g; });
+        });
+        Obj("GameMainLevelControl").Add<GameMainLevelControl>();
+    }
+
+    static GameObject HeroPanel(GameObject root)
+    {
+        var panel = Obj("Panel_HeroInfo", root);
+        var models = Obj("HeroObjects", panel);
+        var chicks = HeroNames.Select(n => Obj(n, models)).ToArray();
+        panel.Add<UIPanel_HeroInfo>(h =>
+        {
+            h.Label_Name = Label("Label_Name", panel).GetComponent<UILabel>();
+            h.Label_Levels = Label("Label_Levels", panel).GetComponent<UILabel>();
+            h.Locked = Sprite("Locked", panel, "lock");
+            h.HeroObjects = models.Add<UIPanel_HeroObjects>(o => o.Chicks = chicks);
+        });
+        return panel;
+    }
+
+    static GameObject LevelPanel(string name, GameObject root)
+    {
+        var panel = Obj(name, root);
+        panel.Add<UIPanel_LevelInfo>(l =>
+        {
+            l.Label_Level = Label("Label_Level", panel).GetComponent<UILabel>();
+            l.Label_Cost = Label("Label_Cost", panel).GetComponent<UILabel>();
+        });
+        Sprite("Button_Start", panel, "button_start");
+        var items = Obj("SelectItem", panel);
+        items.Add<UIPanel_SelectItem>(s => s.Label_ItemNumber = Enumerable.Range(1, ItemCount).Select(i => Label("Item_" + i, items).GetComponent<UILabel>()).ToArray());
+        return panel;
+    }
+
+    static GameObject SignUpPanel(GameObject root)
+    {
+        var panel = Obj("Panel_SignUp", root);
+        panel.Add<UIPanel_SignUp>(s => s.DayIcons = Enumerable.Range(1, 7).Select(i => Sprite("Day_" + i, panel, "").GetComponent<UISprite>()).ToArray());
+        return panel;
+    }
+}
