@@ -21,7 +21,7 @@ public static class Host
         Engine.Reset();
         Engine.logErrors = logErrors;
         PlayerPrefs.Open(prefsPath);
-        StartServer();
+        if (Scenes.Server == null) StartServer();
         Scenes.Register();
         Load(Scenes.SplashIndex);
         Wait(SplashSeconds);
@@ -30,7 +30,6 @@ public static class Host
 
     public static void StartServer()
     {
-        Scenes.Server?.Dispose();
         Scenes.Server = new GameServer(Scenes.HeroNames.Length, Scenes.ItemCount, Scenes.StartLives + "," + Scenes.StartCoins + "," + Scenes.StartDiamonds);
         Scenes.Server.Start();
     }
