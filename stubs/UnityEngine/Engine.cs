@@ -227,7 +227,7 @@ namespace UnityEngine
         {
             for (var type = from.GetType(); type != null && type.Assembly == typeof(Engine).Assembly && !IsEngineBase(type); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && !f.IsInitOnly) f.SetValue(to, CopyValue(f.GetValue(from), map));
+                    if (!f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly) f.SetValue(to, CopyValue(f.GetValue(from), map));
         }
 
         static bool IsEngineBase(Type t)
@@ -251,7 +251,7 @@ namespace UnityEngine
                 foreach (var item in list) copy.Add(CopyValue(item, map));
                 return copy;
             }
-            if (v.GetType().IsSerializable && v.GetType().GetConstructor(Type.EmptyTypes) != null && !(v is Delegate))
+            if (v.GetType().IsDefined(typeof(SerializableAttribute), false) && v.GetType().GetConstructor(Type.EmptyTypes) != null && !(v is Delegate))
             {
                 var copy = Activator.CreateInstance(v.GetType());
                 CopyFields(v, copy, map);
