@@ -51,8 +51,7 @@ public static partial class Scenes
         var maps = ModeMaps(menu);
         menu.Add<UIMenu_Center>(m => { m.Map_Easy = maps[0]; m.Map_Hard = maps[1]; m.Map_Hell = maps[2]; });
         foreach (var mode in Modes) Sprite("Tab_" + mode, menu, "tab_" + mode.ToLowerInvariant());
-        Sprite("Button_Rewards_Oil", menu, "button_oil");
-        Sprite("Button_Rewards_Cannon", menu, "button_cannon");
+        RewardsMenu(menu);
         var switcher = Obj("Switch_Panel", menu);
         Sprite("Button_F", switcher, "button_f");
         Sprite("Button_Z", switcher, "button_z");
@@ -85,11 +84,11 @@ public static partial class Scenes
             u.Panel_SignUp = SignUpPanel(root);
             u.Panel_Shop = Obj("Panel_Shop", root);
             u.Panel_Shop.Add<UIPanel_Shop>();
-            u.Panel_NotEnoughLife = Obj("Panel_NotEnoughLife", root);
+            u.Panel_NotEnoughLife = LivesPanel(root, u.Panel_Shop.GetComponent<UIPanel_Shop>());
             u.Panel_NotEnoughCoin = Obj("Panel_NotEnoughCoin", root);
             u.Panel_HeroInfo = heroInfo;
             u.Panel_LevelInfo = LevelPanel("Panel_LevelInfo", root);
-            u.Panel_RewardLevelInfo = LevelPanel("Panel_RewardLevelInfo", root);
+            u.Panel_RewardLevelInfo = RewardLevelPanel(root);
             u.Panel_LuckyDraw = Obj("Panel_LuckyDraw", root);
             var eggs = Enumerable.Range(1, 3).Select(i => Sprite("Egg_" + i, u.Panel_LuckyDraw, "egg")).ToArray();
             u.Panel_LuckyDraw.Add<UIPanel_LuckyDraw>(l => l.Eggs = eggs);
@@ -143,9 +142,9 @@ public static partial class Scenes
         return panel;
     }
 
-    static GameObject LevelPanel(string name, GameObject root)
+    static GameObject LevelPanel(string name, GameObject root, bool active = true)
     {
-        var panel = Obj(name, root);
+        var panel = Obj(name, root, active);
         panel.Add<UIPanel_LevelInfo>(l =>
         {
             l.Label_Level = Label("Label_Level", panel).GetComponent<UILabel>();
@@ -154,6 +153,63 @@ public static partial class Scenes
         Sprite("Button_Start", panel, "button_start");
         var items = Obj("SelectItem", panel);
         items.Add<UIPanel_SelectItem>(s => s.Label_ItemNumber = Enumerable.Range(1, ItemCount).Select(i => Label("Item_" + i, items).GetComponent<UILabel>()).ToArray());
+        return panel;
+    }
+
+    /// <summary>The lives panel, shut as the scene is read in, since it reads the tiers when it opens.</summary>
+    public static GameObject LivesPanel(GameObject root, UIPanel_Shop shop)
+    {
+        var panel = Obj("Panel_NotEnoughLife", root, false);
+        for (int i = 1; i <= 2; i++)
+        {
+            var button = Sprite("Button_BuyLife" + i, panel, "button_buylife");
+            Label("Label_Cost", button);
+            Label("Label_Cost", Sprite("Icon", Obj("Background", button), "icon_life"));
+        }
+        Sprite("Button_WatchAD", panel, "button_watchad");
+        Sprite("Button_Close", panel, "button_close");
+        panel.Add<UIPanel_NotEnoughLife>(n =>
+        {
+            n.shop = shop;
+            n.blackPanel = Sprite("BlackPanel", panel, "black");
+            n.loadFailedPanel = Label("LoadFailedPanel", panel, "Load failed");
+        });
+        return panel;
+    }
+
+    /// <summary>The reward levels' menu with the lock panels, new-day tips and countdowns its Inz looks up.</summary>
+    static void RewardsMenu(GameObject menu)
+    {
+        var rewards = Obj("Panel_RewardsLevel", menu);
+        GameObject tipsRunning = null, tipsCannon = null;
+        foreach (var level in new[] { "Running", "Cannon" })
+        {
+            var button = Sprite("Button_RewardsLevel_" + level, rewards, "button_" + level.ToLowerInvariant());
+            Label("Label_LeftTime", Obj("Panel_LeftTime", button));
+            var tips = Sprite("TipsNewDay", button, "tips_newday");
+            if (level == "Running") tipsRunning = tips; else tipsCannon = tips;
+        }
+        foreach (var locked in new[] { "Running", "Cannon", "Hard", "Hell" })
+        {
+            var panel = Obj("Panel_Locked_" + locked, rewards);
+            Sprite("Locked", panel, "lock").Add<UITweener>(t => t.enabled = false);
+        }
+        var info = Obj("Panel_UnlockInfo", rewards);
+        info.Add<UIPanel>();
+        Label("Label_UnlockInfo", info);
+        rewards.Add<UIPanel_RewardsLevel>(r => { r.TipsNewDay_Running = tipsRunning; r.TipsNewDay_Cannon = tipsCannon; });
+    }
+
+    /// <summary>The reward level's panel: the level panel with the countdown and play button paths its Inz looks up.</summary>
+    static GameObject RewardLevelPanel(GameObject root)
+    {
+        var panel = LevelPanel("Panel_RewardLevelInfo", root, false);
+        var play = Sprite("Button_Play_ForRelease", Obj("Panel_Button", Obj("Panel", Obj("Panel", panel))), "button_play");
+        var animation = Obj("Animation", play);
+        Label("Label_CountDown", Sprite("Background_Time", animation, "time"));
+        Sprite("Play", animation, "play");
+        Label("Play_Rwd", animation);
+        panel.Add<UIPanel_RewardLevelInfo>();
         return panel;
     }
 

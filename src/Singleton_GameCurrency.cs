@@ -49,8 +49,8 @@ public class Singleton_GameCurrency {
 
 	public static SuggestionHeroInLevel[] suggestionHeroOfLevel;
 	//=====call from Server collection=====
-	public static string lastPlayCannonDateValue;
-	public static string lastPlayParkourDateValue;
+	public static string lastPlayCannonDateValue = "2015/07/01 12:00:00 AM";
+	public static string lastPlayParkourDateValue = "2015/07/01 12:00:00 AM";
 
 	//Every Endless level, if player used up force-play times, can play by diamond. And it's maxDiamondCostOnForcePlay.
 	public static int MaxDiamondCostOnForcePlayInfiniteLevel;

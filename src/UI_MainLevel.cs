@@ -660,6 +660,7 @@ public class UI_MainLevel : MonoBehaviour {
 							if(Singleton_GameCurrency.forcePlayCannonTimes == 0)
 							{
 								Singleton_GameCurrency.forcePlayCannonTimes++;
+								Singleton_GameCurrency.Rcd_forcePlayCannonTimes();
 								gamemanager.GameServe_SaveForcePlayCannonDate();
 							}
 						}
@@ -744,6 +745,7 @@ public class UI_MainLevel : MonoBehaviour {
 							if(Singleton_GameCurrency.forcePlayParkourTimes == 0)
 							{
 								Singleton_GameCurrency.forcePlayParkourTimes++;
+								Singleton_GameCurrency.Rcd_forcePlayParkourTimes();
 								gamemanager.GameServe_SaveForcePlayParkourDate();
 							}
 						}

@@ -86,7 +86,7 @@ public class LevelMapStartTests : GameTest
         main.RewardLevel_Cannon();
         main.ConfirmLoadLevel();
         Assert.Equal(20, Singleton_GameCurrency.crrtLife);
-        Assert.Equal(1, Singleton_GameCurrency.forcePlayCannonTimes);
+        Assert.Equal(1, PlayerPrefs.GetInt("forcePlayCannonTimes"));
         Assert.Equal(1, Singleton_Achievement.Achievement_Get[11]);
 
         Singleton_GameCurrency.leftTime_PlayCannonLvl = 100;
