@@ -37,12 +37,22 @@ public static partial class Scenes
         return Enumerable.Range(0, 4).Select(i => new UpgradeStep { Cost = Prices(i + 1), Value = first + step * i, Number = i + 1 }).ToArray();
     }
 
+    static readonly SkillEnumName.skillEnumName[] ItemKinds = { SkillEnumName.skillEnumName.Item_Doll, SkillEnumName.skillEnumName.Item_Bomb, SkillEnumName.skillEnumName.Item_HourGlass, SkillEnumName.skillEnumName.Item_Ballon };
+
     static SkillEnumName Skill(SkillEnumName.skillEnumName name) { return new SkillEnumName { skillenumname = name }; }
 
-    static GameObject WithSkill(string name, SkillEnumName.skillEnumName skill)
+    /// <summary>A skill: a bullet after 0.5 s that stays 1 s, an explosion after 1 s that stays 0.5 s, and a sound where it is used.</summary>
+    static GameObject SkillPrefab(SkillEnumName.skillEnumName skill)
     {
+        string name = skill.ToString();
         var go = Obj(name);
-        go.Add<SkillBaseData>(s => s.Select_SkillEnumName = Skill(skill));
+        go.Add<SkillBaseData>(s =>
+        {
+            s.Select_SkillEnumName = Skill(skill);
+            s.BulletAttrbute = new BulletAttri { BulletPrefab = Engine.Prefab(null, () => Obj(name + "_Bullet")), BulletDelayTime = 0.5f, BulletExistTime = 1f };
+            s.ExploreAttribute = new ExplorationAttri { BulletExplorePrefab = Engine.Prefab(null, () => Obj(name + "_Explosion")), ExploreDelayTime = 1f, ExploreExitTime = 0.5f };
+            s.OtherAttribute = new OtherAttri { Other_SFX_Prefab = Engine.Prefab(null, () => Obj(name + "_Sound")), InitialPos = new Transform[0] };
+        });
         return go;
     }
 
@@ -53,17 +63,12 @@ public static partial class Scenes
         lists.Add<List_Character>(l => l.Characters = HeroNames.Select((name, i) => new CharacterInfo
         {
             ChrBaseAttri = Attribute(i, name),
-            ChrAttri = new UpgradableAttribute { initialLevel = 1, MoveSpeed_ = Steps(3f, 0.5f), CoolDown_ = Steps(20f, -2f), SkillPower_ = Steps(1f, 1f) },
-            ChrSkills = new CharacterSkills { MainSkillName = Skill(SkillEnumName.skillEnumName.ChickSkill_Dumb) },
+            ChrAttri = Upgrades(),
+            ChrSkills = new CharacterSkills { MainSkillName = Skill((SkillEnumName.skillEnumName)i) },
             ChrUnlockCost = Prices(10 * (i + 1)),
         }).Reverse().ToArray());
-        lists.Add<List_Skill>(l => l.AllOfSkills = new[] { Engine.Prefab(null, () => WithSkill("Skill_Dumb", SkillEnumName.skillEnumName.ChickSkill_Dumb)) });
-        lists.Add<List_ItemSkills>(l => l.ItemSkills = Enumerable.Range(0, ItemCount).Select(i => Engine.Prefab(null, () =>
-        {
-            var item = WithSkill("Item_" + i, SkillEnumName.skillEnumName.Item_Ballon);
-            item.Add<ItemSkillBase>(b => { b.ItemSkill_BasicAttribute = Attribute(i, "Item_" + i); b.ItemSkill_Cost = Prices(i + 1); b.CoolDown = 5f; });
-            return item;
-        })).ToArray());
+        lists.Add<List_Skill>(l => l.AllOfSkills = skillPrefabs);
+        lists.Add<List_ItemSkills>(l => l.ItemSkills = itemPrefabs);
         lists.Add<List_LevelInfo>(l => l.helpText = new[] { new HelpText(), new HelpText(), new HelpText() });
         lists.Add<List_SignUp>(l => l.everyDaySignUp = Enumerable.Range(0, 7).Select(i => new SignUpDay
         {
@@ -94,28 +99,42 @@ public static partial class Scenes
         }).ToArray());
     }
 
-    static GameObject[] heroPrefabs;
+    static GameObject[] heroPrefabs, skillPrefabs, itemPrefabs;
 
-    /// <summary>Registers the hero prefabs, each under its Name_System, for Resources.Load.</summary>
+    /// <summary>Makes the prefabs of the skills, the items and the heroes; the heroes are registered
+    /// under their Name_System for Resources.Load.</summary>
     public static void RegisterPrefabs()
     {
+        skillPrefabs = HeroNames.Select((name, i) => Engine.Prefab(null, () => SkillPrefab((SkillEnumName.skillEnumName)i))).ToArray();
+        itemPrefabs = Enumerable.Range(0, ItemCount).Select(i => Engine.Prefab(null, () =>
+        {
+            var item = SkillPrefab(ItemKinds[i % ItemKinds.Length]);
+            item.name = "Item_" + i;
+            item.Add<ItemSkillBase>(b => { b.ItemSkill_BasicAttribute = Attribute(i, "Item_" + i); b.ItemSkill_Cost = Prices(i + 1); b.CoolDown = 5f; });
+            return item;
+        })).ToArray();
         heroPrefabs = HeroNames.Select((name, i) => Engine.Prefab(name, () =>
         {
             var hero = Obj(name);
             hero.Add<CharacterStatus>();
-            hero.Add<CharacterSystem>(c => { c.HeroIndex = i; c.ChrBaseAttri = Attribute(i, name); });
-            hero.Add<CharacterSkillManager>();
+            hero.Add<CharacterSystem>(c => { c.HeroIndex = i; c.ChrBaseAttri = Attribute(i, name); c.ChrUpgradableAttri = Upgrades(); });
+            hero.Add<CharacterSkillManager>(c => c.skills = skillPrefabs[i]);
             return hero;
         })).ToArray();
     }
 
-    /// <summary>The GameManager, with the heroes set in its Inspector as GameManager's start sets them again.</summary>
+    static UpgradableAttribute Upgrades()
+    {
+        return new UpgradableAttribute { initialLevel = 1, MoveSpeed_ = Steps(3f, 0.5f), CoolDown_ = Steps(20f, -2f), SkillPower_ = Steps(1f, 1f) };
+    }
+
+    /// <summary>The GameManager, with the heroes and items set in its Inspector as GameManager's start sets them again.</summary>
     static GameObject GameManagerPrefab()
     {
         return Engine.Prefab("GameManager", () =>
         {
             var go = Obj("GameManager");
-            go.Add<GameManager>(g => { g.Fake_ItemSkill_Index = new int[0]; g.Fake_ItemSkill_Number = new int[0]; g.Characters = heroPrefabs; });
+            go.Add<GameManager>(g => { g.Fake_ItemSkill_Index = new[] { 0, 1, 2 }; g.Fake_ItemSkill_Number = new[] { 2, 2, 2 }; g.Characters = heroPrefabs; g.ItemSkills = itemPrefabs; });
             return go;
         });
     }

@@ -86,15 +86,6 @@ public static partial class Scenes
         bar.Add<LoadingLevel_UI>();
     }
 
-    static void Gameplay()
-    {
-        var root = UIRootObject();
-        Label("EggNum", root).Add<EggNum_ShownInLevel>();
-        var home = Sprite("Button_Home", root, "button_home");
-        home.Add<UIButton>();
-        home.Add<LevelEnd_UI>();
-    }
-
     static GameObject[] ModeMaps(GameObject parent)
     {
         var maps = Modes.Select((mode, m) => ModeMap(parent, m + 1)).ToArray();

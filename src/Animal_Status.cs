@@ -5,6 +5,14 @@ using UnityEngine;
 /// </summary>
 public class Animal_Status : MonoBehaviour {
 
+    public bool b_SeePlayer_Affect_By_OtherAnimal; //takes up a sighting of another animal
+
+    [HideInInspector]
+    public bool b_IHadSeenPlayer;
+    [HideInInspector]
+    public bool b_ChickInCone;
+    [HideInInspector]
+    public bool b_DollInCone;
     [HideInInspector]
     public bool b_ISeeChick;
     [HideInInspector]

@@ -6,4 +6,11 @@ using UnityEngine;
 public class CharacterStatus : MonoBehaviour {
 
     public float MinSpeed;
+
+    /// <summary>
+    /// Brings the chick back: it is reviving until GamePlayStatusRecord ends the revive.
+    /// </summary>
+    public void _ReviveThisChick() {
+        GetComponent<CharacterSystem>()._b_InRevive = true;
+    }
 }

@@ -20,6 +20,9 @@ public class GamePlayStatusRecord : MonoBehaviour {
 	
     public void Inz(){
 
+        Level_Singleton._levelMode = Data_Singleton.selectedCurrentLevelMode;
+        Level_Singleton._currentLevelIndex = Data_Singleton.selectedCurrentLevelIndex;
+        Level_Singleton._currentLevelSecondaryIndex = Data_Singleton.selectedCurrentSndryLevelIndex;
         GamePlaySingletonData.b_Chick_Dead = false;
         GamePlaySingletonData.b_Chick_Dying = false;
         GamePlaySingletonData.b_Chick_Dying_InPaukour = false;

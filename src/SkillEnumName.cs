@@ -11,6 +11,15 @@ public class SkillEnumName {
     public enum skillEnumName
     {
         ChickSkill_Dumb,
+        ChickSkill_Bomb,
+        ChickSkill_Chuck,
+        ChickSkill_Rocket,
+        ChickSkill_MaMa,
+        ChickSkill_Invisiable,
+        ChickSkill_Super,
         Item_Ballon,
+        Item_Doll,
+        Item_Bomb,
+        Item_HourGlass,
     }
 }

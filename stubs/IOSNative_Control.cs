@@ -1,9 +1,11 @@
-// Stand-in for the iOS native SDK's wrapper (Game Center and ads): each call prints what it was
+// Stand-in for the iOS native SDK's wrapper (Game Center and ads), kept across scenes: each call prints what it was
 // asked; nothing is sent or shown.
 using UnityEngine;
 
 public class IOSNative_Control : MonoBehaviour
 {
+    void Awake() { DontDestroyOnLoad(gameObject); }
+
     public void IOS_ShowAchievement() { Debug.Log("[GameCenter] show achievements"); }
 
     public void IOS_ShowLeaderboard() { Debug.Log("[GameCenter] show leaderboards"); }

@@ -127,7 +127,7 @@ public class LevelMapStartTests : GameTest
         Host.Wait(0.6f);
         Assert.True(Active("UIRoot/Panel_SignUp"));
         Assert.Equal(1, PlayerPrefs.GetInt("gameFirstPlay"));
-        Assert.Equal(new[] { null, "ZH_082", "icon_Item_0", "XJ_10", null, "ZH_082", "icon_Item_0" }, Singleton_GameCurrency.RewardsName_);
+        Assert.Equal(new[] { null, "ZH_082", "icon_Item_3", "XJ_10", null, "ZH_082", "icon_Item_3" }, Singleton_GameCurrency.RewardsName_);
         Assert.Equal(new int[7], Singleton_GameCurrency.SignUpDays_);
     }
 }

@@ -118,7 +118,7 @@ public class SavesAndManagerTests : GameTest
         var manager = Manager();
         Assert.Equal(Scenes.HeroNames, manager.Characters.Select(c => c.name));
         Assert.Equal(Enumerable.Range(0, 7), manager.Characters.Select(c => c.GetComponent<CharacterSystem>().HeroIndex));
-        Assert.Equal("Skill_Dumb", manager.Characters[5].GetComponent<CharacterSkillManager>().skills.name);
+        Assert.Equal("ChickSkill_Invisiable", manager.Characters[5].GetComponent<CharacterSkillManager>().skills.name);
         Assert.Equal(3, Data_Singleton.LevelOfHeroInfo[2].Level_MoveSpeed);
         Assert.Equal(1, Data_Singleton.LevelOfHeroInfo[2].Level_CoolDown);
         Assert.Equal(1, Data_Singleton.LevelOfHeroInfo[6].Level_SkillPower);

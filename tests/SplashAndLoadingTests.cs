@@ -32,8 +32,8 @@ public class SplashAndLoadingTests : GameTest
     {
         Application.LoadLevel("Level_1_2");
         Host.Frames(2);
-        Assert.Equal("/0", Find("UIRoot/EggNum").GetComponent<UILabel>().text);
-        Host.Click("UIRoot/Button_Home", "_BtnClick_HomeLevel");
+        Assert.Equal("/0", Find("UI_Root/EggNum").GetComponent<UILabel>().text);
+        Host.Click("UI_Root/Button_Home", "_BtnClick_HomeLevel");
         Assert.Equal("Loading", Application.loadedLevelName);
         var bar = Find("UIRoot/LoadingBar").GetComponent<UISprite>();
         float last = 0f;

@@ -48,7 +48,9 @@ namespace UnityEngine
                 foreach (var c in go.components)
                     if (type.IsInstanceOfType(c) && !(c is Behaviour b && !b.enabled)) found.Add(c);
             }
-            return found.ToArray();
+            var typed = Array.CreateInstance(type, found.Count);
+            Array.Copy(found.ToArray(), typed, found.Count);
+            return (Object[])typed;
         }
 
         public static void Destroy(Object obj)

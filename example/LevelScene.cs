@@ -1,0 +1,118 @@
+// A gameplay level, the same scene for every level name: the groups the freeze acts on, the player
+// at its spawn, the camera and its UI (top bar and menus, skill buttons, masks, a follow label, the
+// egg counter), and the session record with the GameManager prefab.
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public const string LevelUI = "GamePlay/Camera_M/Camera_Perspective/UI_Root/";
+
+    static void Gameplay()
+    {
+        var gameplay = Obj("GamePlay");
+        var monster = Obj("Monster", gameplay);
+        Obj("Idle_Guard", monster).Add<Animator>();
+        var props = Obj("Props", gameplay);
+        Obj("Fan", props).Add<Animator>();
+        Obj("Fire", props).Add<ParticleSystem>(p => p.Play());
+        Obj("Smoke", props).Add<ParticleSystem>();
+        Obj("LevelInfo", gameplay).Add<Level_Info>();
+        var spawn = Obj("CharacterSpawn", gameplay);
+        spawn.transform.position = new Vector3(5f, 0f, -3f);
+        spawn.Add<CharacterSpawn>();
+        Hero(Data_Singleton.selectedHeroIndex, spawn).Add<PlayerManager>();
+        var follower = Obj("Follower", gameplay);
+        follower.transform.position = new Vector3(6f, 0f, -3f);
+        Hero((Data_Singleton.selectedHeroIndex + 1) % HeroNames.Length, follower);
+        var finish = Obj("FinishLine", gameplay);
+        finish.transform.position = new Vector3(5f, 0f, 5f);
+
+        var rig = Obj("Camera_M", gameplay);
+        rig.transform.position = new Vector3(0f, 30f, -20f);
+        var camera = Obj("Camera_Perspective", rig);
+        camera.tag = "MainCamera";
+        camera.transform.localRotation = Quaternion.Euler(55f, 0f, 0f);
+        camera.Add<Camera>();
+        camera.Add<TBPinchZoom>();
+        camera.Add<NewCamera_Switch>();
+        var ui = Obj("UI_Root", camera);
+        ui.Add<UIRoot>();
+        var uiCamera = Obj("Camera_UI", ui).Add<Camera>();
+        TopBar(ui);
+        HeroSkillButton(ui);
+        ItemSkillButtons(ui);
+        Label("EggNum", ui).Add<EggNum_ShownInLevel>();
+        Sprite("Button_Home", ui, "button_home").Add<LevelEnd_UI>();
+        var masks = Obj("Masks", ui);
+        Sprite("MaskedBackground", masks, "black");
+        Sprite("Mask", masks, "mask").Add<Mask_FollowWorld>(m => m.UICam = uiCamera);
+        Sprite("MaskJI", Obj("Masks_JI", ui), "mask").Add<MaskJI_FollowWorld>(m => m.UICam = uiCamera);
+        Sprite("Tag_FinishLine", ui, "arrow").Add<UIFollowWorldTarget>(f => { f.target = finish.transform; f.gameCamera = camera.GetComponent<Camera>(); f.uiCamera = uiCamera; });
+
+        Obj("GamePlayStatusRecord").Add<GamePlayStatusRecord>(g => g.gamemanager = GameManagerPrefab());
+    }
+
+    /// <summary>A hero as the level holds it: a copy of its prefab, which GameManager has set up.</summary>
+    static GameObject Hero(int index, GameObject parent)
+    {
+        var hero = (GameObject)Object.Instantiate(Resources.Load(HeroNames[index]));
+        hero.name = HeroNames[index];
+        hero.transform.SetParent(parent.transform, false);
+        return hero;
+    }
+
+    static void TopBar(GameObject ui)
+    {
+        var bar = Obj("TopBar", ui);
+        Sprite("Button_Pause", bar, "button_pause");
+        var pause = Obj("Panel_Pause", bar, false);
+        foreach (var b in new[] { "Button_Resume", "Button_Restart", "Button_Menu", "Button_NextLevel" }) Sprite(b, pause, b.ToLowerInvariant());
+        var revive = Obj("Panel_Revive", bar, false);
+        foreach (var b in new[] { "Button_ReviveWithDiamond", "Button_ReviveWithWatchAD", "Button_DontWantRevive" }) Sprite(b, revive, b.ToLowerInvariant());
+        var failed = Obj("Panel_Failed", bar, false);
+        Label("Label_CHN", failed, "失败");
+        Label("Label_ENG", failed, "Failed");
+        Sprite("Button_ExitToItems", failed, "button_items");
+        failed.Add<UI_Center_FailedPanel>(f => { f.ExitBttn = Sprite("Button_Exit", failed, "button_exit"); f.RestartBttn = Sprite("Button_Restart", failed, "button_restart"); });
+        var shop = Obj("Panel_Shop", bar, false);
+        shop.Add<UIPanel_Shop>();
+        LivesPanel(bar, shop.GetComponent<UIPanel_Shop>());
+        bar.Add<UI_StaticTop>(t =>
+        {
+            t.Panel_Pause = pause;
+            t.Panel_Revive = revive;
+            t.Panel_Failed = failed;
+            t.Panel_Shop = shop;
+            t.VFX_HourGlass = Sprite("VFX_HourGlass", bar, "hourglass");
+            t.VFX_HourGlass.SetActive(false);
+            t.PanelTips_NewAchvText = Obj("PanelTips_NewAchvText", bar, false);
+            Label("Label_Tips", t.PanelTips_NewAchvText);
+            Label("Label_Name", t.PanelTips_NewAchvText);
+        });
+    }
+
+    static void CooldownParts(GameObject button, string numberPath)
+    {
+        button.Add<UIButton>();
+        Sprite("Icon", button, "");
+        Label("Label_CDtime", button);
+        Sprite("CountDown", button, "countdown");
+        var parts = numberPath.Split('/');
+        Label(parts[1], Obj(parts[0], button));
+    }
+
+    static void HeroSkillButton(GameObject ui)
+    {
+        var panel = Obj("HeroSkill", ui);
+        CooldownParts(Sprite("Button_HeroSkillButton", panel, "button_skill"), "Number_InScene/Label_Number");
+        panel.Add<UIPanel_HeroSkillDeploy>();
+    }
+
+    static void ItemSkillButtons(GameObject ui)
+    {
+        var panel = Obj("ItemSkill", ui);
+        for (int i = 1; i <= 3; i++) CooldownParts(Sprite("Button_ItemSkill0" + i, panel, "button_item"), "Number_Background/Label_Number");
+        panel.Add<UIPanel_ItemSkillDeploy>();
+    }
+}
