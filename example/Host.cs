@@ -166,7 +166,7 @@ public static class Host
         var sprite = go.GetComponent<UISprite>();
         if (sprite) text.Append(" [").Append(sprite.spriteName).Append(']');
         var animator = go.GetComponent<Animator>();
-        if (animator) text.Append(" <").Append(animator.GetCurrentAnimatorStateInfo(0).fullName).Append('>');
+        if (animator) text.Append(" <").Append(animator.Describe()).Append('>');
         text.AppendLine();
         foreach (Transform child in t)
             if (child.gameObject.activeSelf) Describe(child, depth + 1, text);

@@ -11,8 +11,7 @@ public static partial class Scenes
     static void Gameplay()
     {
         var gameplay = Obj("GamePlay");
-        var monster = Obj("Monster", gameplay);
-        Obj("Idle_Guard", monster).Add<Animator>();
+        Creatures(Obj("Monster", gameplay));
         var props = Obj("Props", gameplay);
         Obj("Fan", props).Add<Animator>();
         Obj("Fire", props).Add<ParticleSystem>(p => p.Play());
@@ -114,5 +113,88 @@ public static partial class Scenes
         var panel = Obj("ItemSkill", ui);
         for (int i = 1; i <= 3; i++) CooldownParts(Sprite("Button_ItemSkill0" + i, panel, "button_item"), "Number_Background/Label_Number");
         panel.Add<UIPanel_ItemSkillDeploy>();
+    }
+
+    static Animator CreatureAnimator(GameObject go)
+    {
+        return go.Add<Animator>(a => a.layerNames = new[] { "BaseLayer", "HitLayer" });
+    }
+
+    static GameObject Point(string name, GameObject parent, Vector3 position)
+    {
+        var go = Obj(name, parent);
+        go.transform.position = position;
+        return go;
+    }
+
+    static GameObject Trigger(string name, GameObject parent, Vector3 position)
+    {
+        var go = Point(name, parent, position);
+        go.Add<BoxCollider>(c => c.isTrigger = true);
+        return go;
+    }
+
+    /// <summary>One of each creature with its animator scripts, children, targets and drops.</summary>
+    static void Creatures(GameObject monster)
+    {
+        // The guard starts on its target at A; the target waits, then moves to B, where the guard
+        // idles facing the player's spawn.
+        var alstair = Obj("Alstair", monster);
+        var a = Point("PatrolPoint_A", alstair, new Vector3(5f, 4f, -18f));
+        var b = Point("PatrolPoint_B", alstair, new Vector3(5f, 4f, -10f));
+        Trigger("Target_Alstair", alstair, a.transform.position).Add<Animal_Target_Alstair>(t => t.PatrolPoints = new[] { b.transform, a.transform });
+        var guard = Point("Animal_Alstair", Obj("Alstair_Body", alstair), a.transform.position);
+        Obj("Cone", Obj("LookingAround_JNT", guard)).Add<AIConeDetection>();
+        Obj("DJ_WenHao", guard);
+        Obj("DJ_TanHao", guard);
+        CreatureAnimator(guard);
+        guard.Add<Animal_Alstair_HashID>();
+        guard.Add<Animal_Alstair_AnimatorControl>();
+        guard.Add<BoxCollider>();
+        guard.Add<Animal_AlstairControl>(g => { g.BaseAttribute = new Animal_BaseAttribute(); g.PatrolAttribute = new Animal_PatrolAttribute { PatrolNode_On_Start = a.transform }; });
+
+        var gems = Obj("Gemy", monster);
+        var gemy = Point("Animal_Gemy", gems, new Vector3(-10f, 0f, 5f));
+        Obj("Cube", gemy).transform.localPosition = new Vector3(0f, 2f, 0f);
+        CreatureAnimator(gemy);
+        gemy.Add<Animal_Gemy_HashID>();
+        gemy.Add<Animal_Gemy_AnimatorControl>();
+        gemy.Add<BoxCollider>();
+        var gemyTrap = Trigger("Gemy_Trap", gems, new Vector3(-10f, 0f, 10f)).Add<Animal_TargetBase>();
+        gemy.Add<SteeringAgentComponent>(s => s.m_target = gemyTrap.transform);
+        gemy.Add<Animal_GemyControl>(g => { g.BaseAttribute = new Animal_BaseAttribute(); g.targetBase = gemyTrap; g.coinPrefab = Drop("Coin"); g.diamondPrefab = Drop("Diamond"); });
+
+        var hedges = Obj("Hedge", monster);
+        var hedge = Point("Animal_Hedge", hedges, new Vector3(12f, 0f, 0f));
+        CreatureAnimator(hedge);
+        hedge.Add<Animal_Hedge_HashID>();
+        hedge.Add<Animal_Hedge_AnimatorControl>();
+        hedge.Add<BoxCollider>();
+        var hedgeTrap = Trigger("Hedge_Trap", hedges, new Vector3(12f, 0f, 8f)).Add<Animal_TargetBase>(t => t.IdlePoints = new[] { Point("Hedge_Point", hedges, new Vector3(12f, 0f, 0f)).transform });
+        hedge.Add<SteeringAgentComponent>(s => s.m_target = hedgeTrap.transform);
+        hedge.Add<Animal_HedgeControl>(h => { h.BaseAttribute = new Animal_BaseAttribute(); h.targetBase = hedgeTrap; });
+
+        var mummies = Obj("Mummy", monster);
+        var mummy = Point("Animal_Mummy", mummies, new Vector3(-12f, 0f, -8f));
+        CreatureAnimator(mummy);
+        mummy.Add<Animal_Mummy_HashID>();
+        mummy.Add<Animal_Mummy_AnimatorControl>();
+        mummy.Add<BoxCollider>();
+        var mummyTrap = Trigger("Mummy_Trap", mummies, new Vector3(-12f, 0f, -8f)).Add<Animal_TargetBase>();
+        mummy.Add<Animal_MummyControl>(m => { m.BaseAttribute = new Animal_BaseAttribute(); m.targetBase = mummyTrap; });
+        Trigger("DieBox", mummies, new Vector3(-20f, 0f, -8f)).tag = "DieBox";
+    }
+
+    /// <summary>A coin or diamond the gem creature drops: it steers, has a body and a tween.</summary>
+    static GameObject Drop(string name)
+    {
+        return Engine.Prefab(null, () =>
+        {
+            var drop = Sprite(name, null, name.ToLowerInvariant());
+            drop.Add<SteeringAgentComponent>();
+            drop.Add<Rigidbody>();
+            drop.Add<UITweener>(t => t.enabled = false);
+            return drop;
+        });
     }
 }

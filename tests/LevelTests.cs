@@ -20,11 +20,15 @@ public class LevelTests : GameTest
         Host.Frames(3);
     }
 
-    static Animal_Status Animal(string name)
+    static readonly string[] Creatures = { "Alstair", "Gemy", "Hedge", "Mummy" };
+
+    /// <summary>Leaves only the named creatures of the level, polled afresh.</summary>
+    static Animal_Status[] Only(params string[] kept)
     {
-        var go = new GameObject(name);
-        go.transform.SetParent(Find("GamePlay/Monster").transform, false);
-        return go.AddComponent<Animal_Status>();
+        foreach (var c in Creatures.Except(kept)) Find("GamePlay/Monster/" + c).SetActive(false);
+        GamePlaySingletonData.Monster = null;
+        GamePlaySingletonData.AllChicks = null;
+        return kept.Select(c => Find("GamePlay/Monster/" + c).GetComponentInChildren<Animal_Status>()).ToArray();
     }
 
     [Fact]
@@ -50,7 +54,7 @@ public class LevelTests : GameTest
     public void SightingsArePolledAndTheFirstOneLatches()
     {
         Level();
-        var guard = Animal("Guard");
+        var guard = Only("Mummy")[0];
         guard.b_ISeeChick = true;
         Host.Wait(0.35f);
         Assert.True(GamePlaySingletonData.b_Animal_See_Player);
@@ -65,8 +69,9 @@ public class LevelTests : GameTest
     public void SeveralAnimalsAreCountedAndAlertTheOthers()
     {
         Level();
-        var a = Animal("A");
-        var b = Animal("B");
+        var animals = Only("Hedge", "Mummy");
+        var a = animals[0];
+        var b = animals[1];
         b.b_SeePlayer_Affect_By_OtherAnimal = true;
         Host.Wait(0.35f);
         Assert.Equal(2, GamePlaySingletonData.Monster.Length);
@@ -86,7 +91,6 @@ public class LevelTests : GameTest
         Data_Singleton.LevelOfHeroInfo[0].Level_MoveSpeed = 2;
         ((GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager))).GameServe_SaveSkillStatus();
         Level();
-        Animal("Guard");
         Host.Wait(0.35f);
         Assert.Equal(4f, GamePlaySingletonData.MainPlayer.GetComponent<CharacterStatus>().MinSpeed);
         Assert.Equal(4f, Find("GamePlay/Follower/Chick_Bomb").GetComponent<CharacterStatus>().MinSpeed);
@@ -97,7 +101,7 @@ public class LevelTests : GameTest
     public void ReviveLastsThreeSecondsAndClearsTheAnimalsSight()
     {
         Level();
-        var guard = Animal("Guard");
+        var guard = Only("Mummy")[0];
         guard.b_ChickInCone = guard.b_ISeeChick = true;
         Host.Wait(0.35f);
         Time.timeScale = 0f;
@@ -120,12 +124,11 @@ public class LevelTests : GameTest
         var fan = Find("GamePlay/Props/Fan").GetComponent<Animator>();
         var fire = Find("GamePlay/Props/Fire").GetComponent<ParticleSystem>();
         var smoke = Find("GamePlay/Props/Smoke").GetComponent<ParticleSystem>();
-        Animal("Guard");
         Host.Wait(0.35f);
         ((GamePlayStatusRecord)UnityEngine.Object.FindObjectOfType(typeof(GamePlayStatusRecord))).ReviveAllChicken();
         Host.Key("s");
         Assert.Equal(0f, fan.speed);
-        Assert.Equal(0f, Find("GamePlay/Monster/Idle_Guard").GetComponent<Animator>().speed);
+        Assert.Equal(0f, Find("GamePlay/Monster/Hedge/Animal_Hedge").GetComponent<Animator>().speed);
         Assert.True(fire.isPaused);
         Assert.False(smoke.isPaused || smoke.isPlaying);
         Assert.True(Active(UI + "TopBar/VFX_HourGlass"));

@@ -39,6 +39,14 @@ namespace UnityEngine
             return new AnimatorStateInfo(layerStates.TryGetValue(layerIndex, out var s) ? s : "");
         }
 
+        /// <summary>The current state of layer 0 and the parameters set true, for the host's show.</summary>
+        public string Describe()
+        {
+            var on = new List<string>();
+            foreach (var p in parameters) if (p.Value is bool b && b) on.Add(NameOf(p.Key));
+            return GetCurrentAnimatorStateInfo(0).fullName + (on.Count > 0 ? " " + string.Join(" ", on) : "");
+        }
+
         public void SetBool(int id, bool value) { parameters[id] = value; }
         public void SetInteger(int id, int value) { parameters[id] = value; }
         public void SetFloat(int id, float value) { parameters[id] = value; }

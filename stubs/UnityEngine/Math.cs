@@ -125,6 +125,8 @@ namespace UnityEngine
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Abs(float f) { return Math.Abs(f); }
+        public static float Cos(float f) { return (float)Math.Cos(f); }
+        public const float Deg2Rad = (float)(Math.PI / 180.0);
     }
 
     public static class Random
