@@ -197,4 +197,32 @@ public static partial class Scenes
             return drop;
         });
     }
+
+    /// <summary>A reward level: the level with the cannon (rounds) or parkour (distance) controller,
+    /// its counter panel and its results panel, shut until the level ends.</summary>
+    static void RewardLevel(bool cannon)
+    {
+        Gameplay();
+        var ui = GameObject.Find(LevelUI.TrimEnd('/'));
+        var counter = Obj("Panel_RoundOfCannonLevel", ui);
+        Label("Label", counter);
+        var levelUp = Label("Label_LevelUp", counter, "Level up!");
+        levelUp.Add<UITweener>();
+        levelUp.Add<AudioSource>(a => a.clip = "levelup");
+        Sprite("Stars", levelUp, "stars").Add<UITweener>();
+        counter.Add<UIPanel_RoundOfCannonLevel>();
+
+        var summary = Obj("Panel_Summary", ui, false);
+        var info = Obj("Panel_ScoreInfo", summary);
+        foreach (var panel in new[] { "Panel_SavedChick", "Panel_Coin", "Panel_Diamond", "Panel_Score" }) Label("Label_ScoreInfo", Obj(panel, info));
+        Sprite("diamondCover", info.transform.FindChild("Panel_Diamond").gameObject, "cover");
+        Label("Label_Title", info.transform.FindChild("Panel_Score").gameObject);
+        Sprite("ScoreIcon", info.transform.FindChild("Panel_Score").gameObject, "");
+        foreach (var language in new[] { "Label_CHN", "Label_ENG", "Label_Thai", "Label_Vitnam" }) Label(language, summary, language.Substring(6));
+        Sprite("Button_Again", summary, "button_again");
+        summary.Add<UIPanel_Summary_RewardsLvl>();
+
+        if (cannon) Obj("Cannon", GameObject.Find("GamePlay")).Add<Cannon_Main>(c => c.levelBase = new RewardsLevel_Base { targetRoundPerLevel = 10 });
+        else Obj("OilBucket", GameObject.Find("GamePlay")).Add<OilBucket_Main>();
+    }
 }

@@ -23,8 +23,8 @@ public static partial class Scenes
         for (int mode = 1; mode <= 3; mode++)
             for (int i = 1; i <= Level_Singleton.maxLevelIndex; i++)
                 Engine.RegisterScene(mode == 1 && i == 1 ? "Level_UP" : "Level_" + mode + "_" + i, i + 2 + 30 * (mode - 1), Gameplay);
-        Engine.RegisterScene("Level_4_1", 91, Gameplay);
-        Engine.RegisterScene("Level_5_1", 92, Gameplay);
+        Engine.RegisterScene("Level_4_1", 91, () => RewardLevel(false));
+        Engine.RegisterScene("Level_5_1", 92, () => RewardLevel(true));
         Engine.RegisterScene("Loading", 93, Loading);
         int index = 94;
         for (int mode = 1; mode <= 3; mode++)

@@ -38,6 +38,11 @@ public class Data_Singleton {
     public static int selectedCurrentSndryLevelIndex;
 
     public static int unlockLevelMode = 0; //0 easy, 1 hard unlocked, 2 hell unlocked
+
+    //best records of the reward levels, and the best score of each level for the leaderboard
+    public static int MaxRound_Cannon = 0;
+    public static int MaxDistance_Paukour = 0;
+    public static int[] Score_All = new int[93];
     public static int[] unlockedLvl_EasyHidden = new int[5];
     public static int[] unlockedLvl_HardHidden = new int[5];
     public static int[] unlockedLvl_HellHidden = new int[5];
@@ -118,6 +123,14 @@ public class Data_Singleton {
         PlayerPrefs.SetString("uid", uid);
     }
 
+    public static void SaveMaxRound_Cannon() {
+        PlayerPrefs.SetInt("MaxRound_Cannon", MaxRound_Cannon);
+    }
+
+    public static void SaveMaxDistance_Paukour() {
+        PlayerPrefs.SetInt("MaxDistance_Paukour", MaxDistance_Paukour);
+    }
+
     public static void LoadUnlockLevelMode() {
         unlockLevelMode = PlayerPrefs.GetInt("unlockLevelMode", unlockLevelMode);
     }
@@ -136,8 +149,8 @@ public class Data_Singleton {
     }
 
     /// <summary>
-    /// Loads back all that DataSave stores, in the server's formats, and the counters and
-    /// achievements of the other singletons. A key never saved leaves its field unchanged.
+    /// Loads back all that DataSave stores, in the server's formats, the reward levels' records,
+    /// and the counters and achievements of the other singletons. A key never saved leaves its field unchanged.
     /// </summary>
     public static void LoadAllOfSingletonData() {
         int[] currency = LoadInts("crrtCurrency", ',', new int[] { Singleton_GameCurrency.crrtLife, Singleton_GameCurrency.crrtCoin, Singleton_GameCurrency.crrtDiamond });
@@ -179,6 +192,9 @@ public class Data_Singleton {
         LoadStars("StarStatusEasyHidden", ref Star_a_Lvls_Easy_Hidden, ref Star_b_Lvls_Easy_Hidden, ref Star_c_Lvls_Easy_Hidden);
         LoadStars("StarStatusHardHidden", ref Star_a_Lvls_Hard_Hidden, ref Star_b_Lvls_Hard_Hidden, ref Star_c_Lvls_Hard_Hidden);
         LoadStars("StarStatusHellHidden", ref Star_a_Lvls_Hell_Hidden, ref Star_b_Lvls_Hell_Hidden, ref Star_c_Lvls_Hell_Hidden);
+
+        MaxRound_Cannon = PlayerPrefs.GetInt("MaxRound_Cannon", MaxRound_Cannon);
+        MaxDistance_Paukour = PlayerPrefs.GetInt("MaxDistance_Paukour", MaxDistance_Paukour);
 
         Singleton_GameCurrency.LoadAllData();
         Singleton_Achievement.LoadAllData();

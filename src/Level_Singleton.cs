@@ -18,6 +18,10 @@ public class Level_Singleton {
     public static int _restartInSameLevel;
 
     public static int _dumbChickInCurrentLevel; //eggs to save in the level being played
+    public static int _savedDumbChickInLevel;
+    public static int _gotCoinInLevel;
+    public static int _gotDiamondInLevel;
+    public static float _usedTimeInLevel; //seconds
 
     public string loadSceneName;
 
