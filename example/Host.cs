@@ -172,10 +172,11 @@ public static class Host
             if (child.gameObject.activeSelf) Describe(child, depth + 1, text);
     }
 
-    /// <summary>Runs one typed command; false on quit.</summary>
+    /// <summary>Runs one typed command; false on quit. A path with spaces goes in double quotes.</summary>
     public static bool Run(string line)
     {
-        var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var words = System.Text.RegularExpressions.Regex.Matches(line, "\"([^\"]*)\"|(\\S+)")
+            .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToArray();
         if (words.Length == 0) return true;
         string Arg(int i) { return words.Length > i ? words[i] : null; }
         float Number(int i) { return float.Parse(words[i], CultureInfo.InvariantCulture); }

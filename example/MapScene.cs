@@ -77,7 +77,7 @@ public static partial class Scenes
             u.Anchor_ButtomRight = right;
             u.Anchor_ButtomLeft = left;
             u.IOSSocial_Background = Obj("IOSSocial_Background", root);
-            u.Achievement_Panel = Obj("Achievement_Panel", root);
+            u.Achievement_Panel = AchievementPanel(root);
             u.LoadingBackground = loading;
             u.Loading_Logo_DumbChicken = Sprite("Loading_Logo_DumbChicken", loading, "logo_dumbchicken");
             u.Loading_Logo_CrazyChicken = Sprite("Loading_Logo_CrazyChicken", loading, "logo_crazychicken");
@@ -210,6 +210,36 @@ public static partial class Scenes
         Sprite("Play", animation, "play");
         Label("Play_Rwd", animation);
         panel.Add<UIPanel_RewardLevelInfo>();
+        return panel;
+    }
+
+    /// <summary>The achievement list, shut until it opens: a scroll bar and one "Item i" an achievement in a grid sorted by
+    /// place, each with the children Inz looks up; an item's tips button claims its reward.</summary>
+    static GameObject AchievementPanel(GameObject root)
+    {
+        var panel = Obj("Achievement_Panel", root, false);
+        var control = panel.Add<UI_AchievementControl>();
+        Obj("ScrollBar", panel).Add<UIProgressBar>();
+        var grid = Obj("Grid", Obj("ScrollView", panel));
+        grid.Add<UIGrid>(g => { g.arrangement = UIGrid.Arrangement.Vertical; g.sorting = UIGrid.Sorting.Vertical; g.cellHeight = 140f; });
+        for (int i = 0; i < 50; i++)
+        {
+            var item = Sprite("Item " + i, grid, "achievement_item");
+            item.Add<UITweener>(t => t.enabled = false);
+            var info = Obj("Panel_Info", item);
+            Label("Label_Title", info);
+            Label("Label_Description", info);
+            var main = Obj("Panel_Main", item);
+            Label("Label_Progress", main);
+            Sprite("ProgressBar", main, "bar").Add<UIProgressBar>();
+            var star = Sprite("Get_Star", main, "star");
+            star.Add<UITweener>(t => t.enabled = false);
+            star.Add<AudioSource>(a => a.clip = "star");
+            var reward = Obj("Panel_Reward", item);
+            Sprite("Icon", reward, "");
+            Label("Label_Reward", reward);
+            Sprite("Tips_Button", reward, "button_claim").Add<UIButton>(b => b.onClick.Add(new EventDelegate(control, "GotAchievement", item)));
+        }
         return panel;
     }
 

@@ -35,6 +35,9 @@ public class UI_AchievementControl : MonoBehaviour {
 		
 		RefreshPanel();
 		RefreshPanelOrder();
+		if(GamePlaySingletonData.SDKTrigger.b_IOSNative){
+			SubmitDataToGameCenter();
+		}
 	}
 	
 	private void SubmitDataToGameCenter(){
@@ -304,8 +307,6 @@ public class UI_AchievementControl : MonoBehaviour {
 		if(listAchievement.achievement[panelIndex.index].RewardCurrency.game_Currency == 
 			GameCurrency.gameCurrency.Diamond){
 			
-			// Only diamond and coin rewards are banked here; other currencies such as Life add
-			// nothing.
 			Singleton_GameCurrency.crrtDiamond += listAchievement.achievement[panelIndex.index].RewardNumber;
 			
 			GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
@@ -314,6 +315,12 @@ public class UI_AchievementControl : MonoBehaviour {
 		}else if(listAchievement.achievement[panelIndex.index].RewardCurrency.game_Currency == 
 			GameCurrency.gameCurrency.Coin){
 			Singleton_GameCurrency.crrtCoin += listAchievement.achievement[panelIndex.index].RewardNumber;
+			
+			GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
+			gm.GameServe_SaveCurrency();
+		}else if(listAchievement.achievement[panelIndex.index].RewardCurrency.game_Currency == 
+			GameCurrency.gameCurrency.Life){
+			Singleton_GameCurrency.crrtLife += listAchievement.achievement[panelIndex.index].RewardNumber;
 			
 			GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
 			gm.GameServe_SaveCurrency();

@@ -1,5 +1,6 @@
 // Stand-in for the NGUI types the scripts use (global namespace, as NGUI has them): labels, sprites,
 // buttons, panels, progress bars, tweens, grids, event listeners and the UI camera's touch state.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -21,9 +22,29 @@ public class UISprite : UIWidget
     public float fillAmount = 1f;
 }
 
+/// <summary>A button: a tap runs the On Click delegates set on it.</summary>
 public class UIButton : MonoBehaviour
 {
-    public bool isEnabled = true;
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+
+    void OnClick() { foreach (var d in onClick) d.Execute(); }
+}
+
+/// <summary>A method of a script with the parameters set in the Inspector.</summary>
+public class EventDelegate
+{
+    public MonoBehaviour target;
+    public string methodName;
+    public object[] parameters;
+
+    public EventDelegate(MonoBehaviour target, string methodName, params object[] parameters)
+    {
+        this.target = target;
+        this.methodName = methodName;
+        this.parameters = parameters;
+    }
+
+    public void Execute() { target.GetType().GetMethod(methodName).Invoke(target, parameters.Length == 0 ? null : parameters); }
 }
 
 public class UIPanel : MonoBehaviour
@@ -73,19 +94,24 @@ public class UIPlayTween : MonoBehaviour
     }
 }
 
-/// <summary>Lays out its active children in name order, a row or a column of cells.</summary>
+/// <summary>Lays out its active children in a row or a column of cells, in name order, or in the
+/// order of their places (top first) when sorted vertically.</summary>
 public class UIGrid : MonoBehaviour
 {
     public enum Arrangement { Horizontal, Vertical }
+    public enum Sorting { Alphabetic, Vertical }
 
     public Arrangement arrangement = Arrangement.Horizontal;
+    public Sorting sorting = Sorting.Alphabetic;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
 
     public void Reposition()
     {
         int i = 0;
-        foreach (var child in transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).OrderBy(c => c.name))
+        var children = transform.Cast<Transform>().Where(c => c.gameObject.activeSelf);
+        children = sorting == Sorting.Vertical ? children.OrderByDescending(c => c.localPosition.y) : children.OrderBy(c => c.name, System.StringComparer.Ordinal);
+        foreach (var child in children.ToList())
         {
             child.localPosition = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * i, 0f, 0f) : new Vector3(0f, -cellHeight * i, 0f);
             i++;
