@@ -47,9 +47,34 @@ public static partial class Scenes
         Sprite("MaskedBackground", masks, "black");
         Sprite("Mask", masks, "mask").Add<Mask_FollowWorld>(m => m.UICam = uiCamera);
         Sprite("MaskJI", Obj("Masks_JI", ui), "mask").Add<MaskJI_FollowWorld>(m => m.UICam = uiCamera);
+        var help = Obj("Help", ui);
+        help.Add<UI_Help>(h => { h.HelpPanel = Sprite("HelpPanel", help, "help"); h.HelpAnchor = Sprite("HelpAnchor", help, "arrow"); });
+        TVMenu(ui);
         Sprite("Tag_FinishLine", ui, "arrow").Add<UIFollowWorldTarget>(f => { f.target = finish.transform; f.gameCamera = camera.GetComponent<Camera>(); f.uiCamera = uiCamera; });
 
         Obj("GamePlayStatusRecord").Add<GamePlayStatusRecord>(g => g.gamemanager = GameManagerPrefab());
+    }
+
+    /// <summary>The TV's highlight and the button rows of the in-game panels it moves over.</summary>
+    static void TVMenu(GameObject ui)
+    {
+        var bar = ui.transform.FindChild("TopBar");
+        GameObject[] Buttons(string panel, params string[] names)
+        {
+            var row = names.Select(n => bar.FindChild(panel + "/" + n).gameObject).ToArray();
+            for (int i = 0; i < row.Length; i++) row[i].transform.localPosition = new Vector3(150f * i, 0f, 0f);
+            return row;
+        }
+        var success = Obj("Panel_Success", bar.gameObject, false);
+        foreach (var b in new[] { "Button_NextLevel", "Button_Restart", "Button_Menu" }) Sprite(b, success, b.ToLowerInvariant());
+        Obj("TVControl", ui).Add<TVControl_GameMenu>(t =>
+        {
+            t.selectedUI = Sprite("TV_Selected", ui, "tv_highlight");
+            t.Buttons_StatePause = Buttons("Panel_Pause", "Button_Resume", "Button_Restart", "Button_Menu");
+            t.Buttons_StateFail = Buttons("Panel_Failed", "Button_Restart", "Button_Exit");
+            t.Buttons_StateSuccess = Buttons("Panel_Success", "Button_NextLevel", "Button_Restart", "Button_Menu");
+            t.Buttons_Revive = Buttons("Panel_Revive", "Button_DontWantRevive", "Button_ReviveWithWatchAD", "Button_ReviveWithDiamond");
+        });
     }
 
     /// <summary>A hero as the level holds it: a copy of its prefab, which GameManager has set up.</summary>

@@ -49,8 +49,10 @@ public static partial class Scenes
         var root = UIRootObject();
         var menu = Obj("Menu_Map", root);
         var maps = ModeMaps(menu);
-        menu.Add<UIMenu_Center>(m => { m.Map_Easy = maps[0]; m.Map_Hard = maps[1]; m.Map_Hell = maps[2]; });
-        foreach (var mode in Modes) Sprite("Tab_" + mode, menu, "tab_" + mode.ToLowerInvariant());
+        var bars = maps.Select(m => Obj("ScrollBar", m).Add<UIProgressBar>()).ToArray();
+        menu.Add<UIMenu_Center>(m => { m.Map_Easy = maps[0]; m.Map_Hard = maps[1]; m.Map_Hell = maps[2]; m.ScrollBar_Easy = bars[0]; m.ScrollBar_Hard = bars[1]; m.ScrollBar_Hell = bars[2]; });
+        var tabs = Modes.Select((mode, m) => Sprite("Tab_" + mode, menu, "tab_" + mode.ToLowerInvariant())).ToArray();
+        for (int m = 0; m < tabs.Length; m++) tabs[m].transform.localPosition = new Vector3(200f * m, 400f, 0f);
         RewardsMenu(menu);
         var switcher = Obj("Switch_Panel", menu);
         Sprite("Button_F", switcher, "button_f");
@@ -106,6 +108,15 @@ public static partial class Scenes
             u.Panel_Tips = Obj("Panel_Tips", root);
             Label("Label_Tips", u.Panel_Tips);
         });
+        root.Add<TVControl_MainLevelMenu>(t =>
+        {
+            t.selectedUI = Sprite("TV_Selected", root, "tv_highlight");
+            t.cheatButton_AddLife = root.GetComponent<UI_MainLevel>().CheatButton_ReleaseAll;
+            t.Buttons_StateEasyLevels = maps[0].GetComponent<UIMap_EasyMode>().Bttn_Lvl_Easy;
+            t.Buttons_StateHardLevels = maps[1].GetComponent<UIMap_HardMode>().Bttn_Lvl_Hard;
+            t.Buttons_StateHellLevels = maps[2].GetComponent<UIMap_HellMode>().Bttn_Lvl_Hell;
+            t.Buttons_StateLevelType = tabs;
+        });
         var help = Obj("Help", root);
         help.Add<UI_MainLevel_Help>(h => h.HelpPanel = Obj("HelpPanel", help, false));
 
@@ -132,6 +143,7 @@ public static partial class Scenes
         var panel = Obj("Panel_HeroInfo", root);
         var models = Obj("HeroObjects", panel);
         var chicks = HeroNames.Select(n => Obj(n, models)).ToArray();
+        Sprite("HeroSpin", panel, "spin").Add<UIPanel_HeroSpin>(s => s.target = models.transform);
         panel.Add<UIPanel_HeroInfo>(h =>
         {
             h.Label_Name = Label("Label_Name", panel).GetComponent<UILabel>();

@@ -107,6 +107,7 @@ public static partial class Scenes
         return Enumerable.Range(1, Level_Singleton.maxLevelIndex).Select(i =>
         {
             var button = LevelButton("Button_Lvl_" + i, map, mode, i, 0);
+            button.transform.localPosition = new Vector3(120f * i, 0f, 0f);
             button.Add<UIButton_LevelInfo>(b => { b.LevelMode = mode; b.LevelIndex = i; });
             return button;
         }).ToArray();

@@ -155,15 +155,15 @@ public class TVControl_MainLevelMenu : MonoBehaviour {
 				case 0:
 				if(currentBttnSelected_State1 == 0)
 				{ 
-					uimainlevel.LoadSpecialLevel_Easy(currentBttnSelected_State0);
+					uimainlevel.LoadSpecialLevel_Easy(currentBttnSelected_State0 + 1);
 				}
 				else if(currentBttnSelected_State1 == 1)
 				{ 
-					uimainlevel.LoadSpecialLevel_Hard(currentBttnSelected_State0);
+					uimainlevel.LoadSpecialLevel_Hard(currentBttnSelected_State0 + 1);
 				}
 				else if(currentBttnSelected_State1 == 2)
 				{ 
-					uimainlevel.LoadSpecialLevel_Hell(currentBttnSelected_State0);
+					uimainlevel.LoadSpecialLevel_Hell(currentBttnSelected_State0 + 1);
 				}
 				break;
 

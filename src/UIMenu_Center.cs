@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The mode tabs of the level map: each shows its mode's map and hides the others.
+/// The mode tabs of the level map: each shows its mode's map and hides the others. Each map
+/// scrolls by pages through its scroll bar.
 /// </summary>
 public class UIMenu_Center : MonoBehaviour {
 
@@ -10,6 +11,10 @@ public class UIMenu_Center : MonoBehaviour {
     public GameObject Map_Easy;
     public GameObject Map_Hard;
     public GameObject Map_Hell;
+    public UIProgressBar ScrollBar_Easy;
+    public UIProgressBar ScrollBar_Hard;
+    public UIProgressBar ScrollBar_Hell;
+    public int Pages = 2;
 
     void Awake() {
         instance = this;
@@ -25,6 +30,18 @@ public class UIMenu_Center : MonoBehaviour {
 
     public void Bttn_HellMode() {
         ShowMap(Map_Hell);
+    }
+
+    public void OverrideScrollBar_Easy(int page) {
+        ScrollBar_Easy.value = (float)page / (Pages - 1);
+    }
+
+    public void OverrideScrollBar_Hard(int page) {
+        ScrollBar_Hard.value = (float)page / (Pages - 1);
+    }
+
+    public void OverrideScrollBar_Hell(int page) {
+        ScrollBar_Hell.value = (float)page / (Pages - 1);
     }
 
     void ShowMap(GameObject map) {

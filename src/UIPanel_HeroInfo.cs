@@ -25,6 +25,15 @@ public class UIPanel_HeroInfo : MonoBehaviour {
     }
 
     /// <summary>
+    /// Opens the panel on the selected hero, as the map's hero button does.
+    /// </summary>
+    public void Bttn_OpenHeroInfo() {
+        gameObject.SetActive(true);
+        InzAndRefreshThisHero();
+        PlayUIAnimation(true);
+    }
+
+    /// <summary>
     /// Plays the panel's tweens forward when it opens, backward when it closes.
     /// </summary>
     public void PlayUIAnimation(bool forward) {

@@ -24,12 +24,22 @@ public class UI_StaticTop : MonoBehaviour {
         if (GamePlaySingletonData.b_Chick_Dying && !Panel_Revive.activeSelf && !Panel_Failed.activeSelf) {
             Time.timeScale = 0f;
             Panel_Revive.SetActive(true);
+            TellTV(5);
+        }
+    }
+
+    //the TV's menu moves over the buttons of the panel that opens
+    void TellTV(int state) {
+        TVControl_GameMenu tv = (TVControl_GameMenu)FindObjectOfType(typeof(TVControl_GameMenu));
+        if (tv) {
+            tv.SwitchUIState(state);
         }
     }
 
     public void _ButtonClick_Pause() {
         Time.timeScale = 0f;
         Panel_Pause.SetActive(true);
+        TellTV(1);
     }
 
     public void _ButtonClick_Resume() {
@@ -90,6 +100,7 @@ public class UI_StaticTop : MonoBehaviour {
         GamePlaySingletonData.b_Chick_Dead = true;
         Level_Singleton._deathsInSameLevel++;
         Panel_Failed.SetActive(true);
+        TellTV(2);
     }
 
     public void ButtonClick_OpenShop() {
