@@ -4,7 +4,7 @@ using Xunit;
 
 public class LivesAndRewardsMenuTests : GameTest
 {
-    static UI_MainLevel Main() { return (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel)); }
+    static UI_MainLevel MapScreen() { return (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel)); }
 
     static void MapWithLives(int lives, int diamonds)
     {
@@ -18,7 +18,7 @@ public class LivesAndRewardsMenuTests : GameTest
     public void NoLivesOpensThePanelWhereDiamondsBuyLives()
     {
         MapWithLives(0, 12);
-        Main().LoadSpecificLevel(1, 1, 0);
+        MapScreen().LoadSpecificLevel(1, 1, 0);
         Host.Click("UIRoot/Panel_LevelInfo/Button_Start", "ConfirmLoadLevel");
         Assert.Equal("10", Text("UIRoot/Panel_NotEnoughLife/Button_BuyLife1/Label_Cost"));
         Assert.Equal("30", Text("UIRoot/Panel_NotEnoughLife/Button_BuyLife2/Background/Icon/Label_Cost"));
@@ -30,7 +30,7 @@ public class LivesAndRewardsMenuTests : GameTest
         Assert.Equal("10,0,2", PlayerPrefs.GetString("crrtCurrency"));
         Assert.False(Active("UIRoot/Panel_NotEnoughLife"));
 
-        Main().ButtonClick_OpenNotEnoughLife();
+        MapScreen().ButtonClick_OpenNotEnoughLife();
         Host.Click("UIRoot/Panel_NotEnoughLife/Button_BuyLife2", "ButtonClick_CostDiamond2");
         Assert.Equal(10, Singleton_GameCurrency.crrtLife);
         Assert.True(Active("UIRoot/Panel_Shop"));
@@ -41,7 +41,7 @@ public class LivesAndRewardsMenuTests : GameTest
     public void WatchingAnAdTriesTheProvidersInTurnAndReportsTheFailedLoad()
     {
         MapWithLives(0, 0);
-        Main().ButtonClick_OpenNotEnoughLife();
+        MapScreen().ButtonClick_OpenNotEnoughLife();
         Host.Click("UIRoot/Panel_NotEnoughLife/Button_WatchAD", "ButtonClick_WatchAD");
         Assert.Equal(1, Data_Singleton.AdVideoIndex);
         Assert.True(Active("UIRoot/Panel_NotEnoughLife/BlackPanel"));
@@ -120,7 +120,7 @@ public class LivesAndRewardsMenuTests : GameTest
         Singleton_GameCurrency.forcePlayParkourTimes = 3;
         Singleton_GameCurrency.systemTime_PlayCannonLvl = DateTime.Now.AddSeconds(-1000).ToString();
         MapWithLives(30, 0);
-        Main().RewardLevel_Cannon();
+        MapScreen().RewardLevel_Cannon();
         Host.Frames(1);
         const string play = "UIRoot/Panel_RewardLevelInfo/Panel/Panel/Panel_Button/Button_Play_ForRelease/Animation/";
         Assert.Equal(2, Singleton_GameCurrency.forcePlayCannonTimes);

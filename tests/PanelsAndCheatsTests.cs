@@ -4,7 +4,7 @@ using Xunit;
 
 public class PanelsAndCheatsTests : GameTest
 {
-    static UI_MainLevel Main() { return (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel)); }
+    static UI_MainLevel MapScreen() { return (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel)); }
 
     [Fact]
     public void SidePanelsOpenAndCloseAndTheHelpPanelHoldsThem()
@@ -19,22 +19,22 @@ public class PanelsAndCheatsTests : GameTest
         Host.Wait(0.3f);
         Assert.True(Active("UIRoot/Panel_HeroInfo/HeroObjects/Chick_Rocket"));
         Assert.False(Active("UIRoot/Panel_HeroInfo/HeroObjects/Chick_Dumb"));
-        Main().ButtonClick_CloseHeroInfo();
+        MapScreen().ButtonClick_CloseHeroInfo();
         Assert.False(Active("UIRoot/Panel_HeroInfo"));
 
-        Main().ButtonClick_OpenLuckyDraw();
+        MapScreen().ButtonClick_OpenLuckyDraw();
         Assert.True(Active("UIRoot/Panel_LuckyDraw/Egg_2"));
-        Main().ButtonClick_CloseLuckyDraw();
+        MapScreen().ButtonClick_CloseLuckyDraw();
         Assert.False(Active("UIRoot/Panel_LuckyDraw"));
 
         // A guide on hidden level 1-6 holds every guarded button until it is closed.
-        Main().LoadSpecificLevel(1, 6, 1);
+        MapScreen().LoadSpecificLevel(1, 6, 1);
         Assert.True(Singleton_Achievement.b_showingHelpPanel);
         Assert.True(Active("UIRoot/Help/HelpPanel"));
-        Main().ButtonClick_OpenShop();
+        MapScreen().ButtonClick_OpenShop();
         Assert.False(Active("UIRoot/Panel_Shop"));
         Host.Click("UIRoot/Help/HelpPanel", "CloseHelpPanel");
-        Main().ButtonClick_OpenShop();
+        MapScreen().ButtonClick_OpenShop();
         Assert.True(Active("UIRoot/Panel_Shop"));
     }
 
@@ -43,7 +43,7 @@ public class PanelsAndCheatsTests : GameTest
     {
         Data_Singleton.unlockedLvl_Easy = 1;
         Map();
-        Main().ButtonClick_OpenHeroInfo();
+        MapScreen().ButtonClick_OpenHeroInfo();
         Assert.False(Active("UIRoot/Panel_HeroInfo"));
     }
 
@@ -51,13 +51,13 @@ public class PanelsAndCheatsTests : GameTest
     public void TipsPanelClosesItselfAfterTwoSeconds()
     {
         Map();
-        Main().ShowTipsPanel("hello", true);
+        MapScreen().ShowTipsPanel("hello", true);
         Assert.Equal("hello", Text("UIRoot/Panel_Tips/Label_Tips"));
         Host.Wait(1.9f);
         Assert.True(Active("UIRoot/Panel_Tips"));
         Host.Wait(0.2f);
         Assert.False(Active("UIRoot/Panel_Tips"));
-        Main().ShowTipsPanel("stay", false);
+        MapScreen().ShowTipsPanel("stay", false);
         Host.Wait(3f);
         Assert.True(Active("UIRoot/Panel_Tips"));
     }
@@ -80,7 +80,7 @@ public class PanelsAndCheatsTests : GameTest
     public void CheatButtonsWorkOnlyWhenAllowed()
     {
         Map();
-        Main().Bttn_ReleaseAllData();
+        MapScreen().Bttn_ReleaseAllData();
         Host.Frames(2);
         Assert.Equal(0, Data_Singleton.unlockedLvl_Hell);
 
