@@ -30,7 +30,6 @@ public static partial class Scenes
         var rig = Obj("Camera_M", gameplay);
         rig.transform.position = new Vector3(0f, 30f, -20f);
         var camera = Obj("Camera_Perspective", rig);
-        camera.tag = "MainCamera";
         camera.transform.localRotation = Quaternion.Euler(55f, 0f, 0f);
         camera.Add<Camera>();
         camera.Add<TBPinchZoom>();

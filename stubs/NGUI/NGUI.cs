@@ -47,10 +47,7 @@ public class EventDelegate
     public void Execute() { target.GetType().GetMethod(methodName).Invoke(target, parameters.Length == 0 ? null : parameters); }
 }
 
-public class UIPanel : MonoBehaviour
-{
-    public float alpha = 1f;
-}
+public class UIPanel : MonoBehaviour { }
 
 public class UIProgressBar : MonoBehaviour
 {

@@ -132,7 +132,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKey(string name) { return GetKey(KeyByName(name)); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(KeyByName(name)); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetKeyUp(string name) { return GetKeyUp(KeyByName(name)); }
         public static bool GetMouseButtonDown(int button) { return mouseDown.Contains(button); }

@@ -77,10 +77,6 @@ namespace UnityEngine
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
-
         public IEnumerator<Transform> GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -141,8 +137,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform Find(string path) { return FindChild(path); }
-
         internal IEnumerable<Transform> Descendants()
         {
             yield return this;
@@ -161,7 +155,5 @@ namespace UnityEngine
             }
             return !fromRoot || t == null;
         }
-
-        public string Path() { return parentTransform == null ? name : parentTransform.Path() + "/" + name; }
     }
 }

@@ -81,15 +81,6 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f;
 
-        public static Camera main
-        {
-            get
-            {
-                var tagged = GameObject.FindGameObjectWithTag("MainCamera");
-                return tagged ? tagged.GetComponent<Camera>() : null;
-            }
-        }
-
         float aspect { get { return (float)Screen.width / Screen.height; } }
         float halfHeight { get { return (float)Math.Tan(fieldOfView * Math.PI / 360.0); } }
 

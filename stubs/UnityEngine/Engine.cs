@@ -196,7 +196,8 @@ namespace UnityEngine
                 if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
             deferring--;
             copy.name = original.name + "(Clone)";
-            var woken = pending.Where(c => map.ContainsValue(c)).ToList();
+            var copies = new HashSet<Object>(map.Values);
+            var woken = pending.Where(copies.Contains).ToList();
             pending.RemoveAll(woken.Contains);
             if (deferring == 0) foreach (var c in woken) Wake(c); else pending.AddRange(woken);
             return copy;

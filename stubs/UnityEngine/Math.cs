@@ -124,7 +124,6 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static float Abs(float f) { return Math.Abs(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public const float Deg2Rad = (float)(Math.PI / 180.0);
     }
@@ -135,7 +134,5 @@ namespace UnityEngine
 
         /// <summary>An int from min (included) to max (excluded).</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-
-        public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
 }

@@ -118,8 +118,6 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { invocations.RemoveAll(i => i.method == methodName); }
 
-        public bool IsInvoking(string methodName) { return invocations.Any(i => i.method == methodName); }
-
         /// <summary>Resumes the coroutines whose wait is over and fires the invocations that are due.</summary>
         internal void Tick()
         {

@@ -1,10 +1,8 @@
 // Stand-in for the engine's UnityEngine.Object: names, instance ids, the "destroyed object equals
 // null and is false" rule, lookups over the loaded scene, Instantiate and Destroy.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
