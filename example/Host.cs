@@ -14,23 +14,26 @@ public static class Host
     /// <summary>When set, each frame takes its step of real time, as on a device.</summary>
     public static bool RealTime;
 
+    /// <summary>When set, no game server stand-in is started: the title screen has no ServeLogin.</summary>
+    public static bool NoServer;
+
     /// <summary>Empties the engine, opens the saved data, starts the game server stand-in on this
-    /// machine, registers the scenes and shows the splash, then the title screen.</summary>
+    /// machine (its records kept beside the saved data), registers the scenes and shows the splash, then the title screen.</summary>
     public static void Start(string prefsPath, bool logErrors = false)
     {
         Engine.Reset();
         Engine.logErrors = logErrors;
         PlayerPrefs.Open(prefsPath);
-        if (Scenes.Server == null) StartServer();
+        if (Scenes.Server == null && !NoServer) StartServer(prefsPath + ".server");
         Scenes.Register();
         Load(Scenes.SplashIndex);
         Wait(SplashSeconds);
         Load(Scenes.AfterSplashIndex);
     }
 
-    public static void StartServer()
+    public static void StartServer(string file)
     {
-        Scenes.Server = new GameServer(Scenes.HeroNames.Length, Scenes.ItemCount, Scenes.StartLives + "," + Scenes.StartCoins + "," + Scenes.StartDiamonds);
+        Scenes.Server = new GameServer(Scenes.HeroNames.Length, Scenes.ItemCount, Scenes.StartLives + "," + Scenes.StartCoins + "," + Scenes.StartDiamonds, file);
         Scenes.Server.Start();
     }
 
@@ -167,6 +170,8 @@ public static class Host
         if (sprite) text.Append(" [").Append(sprite.spriteName).Append(']');
         var animator = go.GetComponent<Animator>();
         if (animator) text.Append(" <").Append(animator.Describe()).Append('>');
+        var uiRoot = go.GetComponent<UIRoot>();
+        if (uiRoot) text.Append(" height ").Append(uiRoot.manualHeight);
         text.AppendLine();
         foreach (Transform child in t)
             if (child.gameObject.activeSelf) Describe(child, depth + 1, text);

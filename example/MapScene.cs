@@ -41,7 +41,8 @@ public static partial class Scenes
             s.url_DataLoad = Server.Url + "dataLoad.php";
             s.url_Pay = Server.Url + "pay.php";
         });
-        Obj("Unity360_Bridge", serve).Add<Unity360_Bridge>();
+        if (Data_Singleton.thirdPart == ThirdPartSelector.ThirdPart.p_XiaoMi) Obj("UnityXiaoMi_Bridge", serve).Add<UnityXiaoMi_Bridge>();
+        else Obj("Unity360_Bridge", serve).Add<Unity360_Bridge>();
     }
 
     static void LevelMap()

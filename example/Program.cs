@@ -15,6 +15,14 @@ public static class Program
             else if (args[i] == "--cheats") Scenes.AllowCheats = true;
             else if (args[i] == "--tv") Data_Singleton.b_TVPlatform = true;
             else if (args[i] == "--offline") UnityEngine.Application.internetReachability = UnityEngine.NetworkReachability.NotReachable;
+            else if (args[i] == "--no-server") Host.NoServer = true;
+            else if (args[i] == "--xiaomi") Data_Singleton.thirdPart = ThirdPartSelector.ThirdPart.p_XiaoMi;
+            else if (args[i] == "--screen" && i + 1 < args.Length)
+            {
+                string[] size = args[++i].Split('x');
+                UnityEngine.Screen.width = int.Parse(size[0]);
+                UnityEngine.Screen.height = int.Parse(size[1]);
+            }
         }
         var lines = new BlockingCollection<string>();
         new Thread(() =>

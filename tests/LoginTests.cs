@@ -65,6 +65,23 @@ public class LoginTests : GameTest
     }
 
     [Fact]
+    public void XiaoMiBuildTakesTheAppInfoLinksTheGuestAndSignsBackIn()
+    {
+        Data_Singleton.thirdPart = ThirdPartSelector.ThirdPart.p_XiaoMi;
+        GuestOnTheMap();
+        Assert.Equal(Scenes.Server.AppId, Data_Singleton.AppId);
+        Assert.InRange(Singleton_GameCurrency.deltaSecondsFromServe, -2, 2);
+        Host.Click("UIRoot/Anchor_ButtomRight/Button_ThirdLogIn", "ButtonClick_ThirdPartLogin");
+        Assert.True(Host.WaitFor(() => Data_Singleton.uid == "xm_20001"));
+        Assert.Contains("小米账号", Text("UIRoot/Panel_Tips/Label_Tips"));
+
+        PlayerPrefs.Save();
+        StartGame();
+        Assert.True(Host.WaitFor(() => Active("UIRoot/Panel_Logged/Button_Continue")));
+        Assert.StartsWith("欢迎回来，小米用户playerMi", Text("UIRoot/Panel_Logged/Label"));
+    }
+
+    [Fact]
     public void TVTitleScreenHighlightsAfter12SecondsAndEnterPlays()
     {
         Data_Singleton.b_TVPlatform = true;

@@ -38,6 +38,7 @@ public abstract class GameTest : IDisposable
         Scenes.Server?.Dispose();
         Scenes.Server = null;
         File.Delete(prefsFile);
+        File.Delete(prefsFile + ".server");
     }
 
     protected static GameObject Find(string path) { return Host.Find(path); }

@@ -1,7 +1,8 @@
-// Stand-in for the game server: plays the server's part for login.php and dataSave.php, records in memory.
+// Stand-in for the game server: plays the server's part for login.php and dataSave.php, records kept in a file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -13,7 +14,7 @@ using System.Threading;
 public sealed class GameServer : IDisposable
 {
     const string StartTime = "2015/07/01 12:00:00 AM";
-    static readonly JsonSerializerOptions jsonOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+    static readonly JsonSerializerOptions jsonOptions = new JsonSerializerOptions { IncludeFields = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
     class Record
     {
@@ -24,6 +25,7 @@ public sealed class GameServer : IDisposable
     readonly int heroes;
     readonly int items;
     readonly string startCurrency;
+    readonly string file;
     readonly List<Record> records = new List<Record>();
     HttpListener listener;
     Thread thread;
@@ -31,17 +33,22 @@ public sealed class GameServer : IDisposable
     public string AppId = "2882303761517000000";
     public string AppKey = "5751700000000";
 
-    public GameServer(int heroes, int items, string startCurrency)
+    /// <summary>The records are loaded from the file when the server starts and written to it at each change; none: kept in memory.</summary>
+    public GameServer(int heroes, int items, string startCurrency, string file = null)
     {
         this.heroes = heroes;
         this.items = items;
         this.startCurrency = startCurrency;
+        this.file = file;
     }
 
     public string Url { get; private set; }
 
     public void Start()
     {
+        if (file != null && File.Exists(file))
+            records.AddRange(JsonSerializer.Deserialize<List<Record>>(File.ReadAllText(file), jsonOptions));
+
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -144,6 +151,7 @@ public sealed class GameServer : IDisposable
                         return "300" + Json(Create(uid, device, username));
                     guest.Uid = uid;
                     guest.Username = username;
+                    Keep();
                     return "300" + Json(guest);
                 }
 
@@ -157,6 +165,7 @@ public sealed class GameServer : IDisposable
                         if (pair.Key != "uid")
                             record.Data[pair.Key] = pair.Value == "now" ? Now() : pair.Value;
                     }
+                    Keep();
                     return "000";
                 }
             }
@@ -195,7 +204,14 @@ public sealed class GameServer : IDisposable
 
         Record record = new Record { Uid = uid, Device = device, Username = username, Data = data };
         records.Add(record);
+        Keep();
         return record;
+    }
+
+    void Keep()
+    {
+        if (file != null)
+            File.WriteAllText(file, JsonSerializer.Serialize(records, jsonOptions));
     }
 
     static string Repeat(string value, int count, string separator)

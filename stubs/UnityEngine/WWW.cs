@@ -1,4 +1,4 @@
-// Stand-in for the engine's WWW: a real HTTP GET that runs in the background.
+// Stand-in for the engine's WWW: a real HTTP GET that runs in the background; with no network it fails.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -13,7 +13,9 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            request = client.GetStringAsync(url);
+            request = Application.internetReachability == NetworkReachability.NotReachable
+                ? Task.FromException<string>(new HttpRequestException("Cannot resolve destination host"))
+                : client.GetStringAsync(url);
         }
 
         public string url { get; }
