@@ -33,6 +33,8 @@ public class GamePlayStatusRecord : MonoBehaviour {
 		GamePlaySingletonData.b_Animal_Had_Seen_Player =false;
         GamePlaySingletonData.b_LevelFinished = false;
         GamePlaySingletonData.b_GameTimeInFreeze = false;
+        GamePlaySingletonData.Monster = null;
+        GamePlaySingletonData.AllChicks = null;
 
         if(GameObject.Find("GamePlay/Monster")){
             MonsterGroup = GameObject.Find("GamePlay/Monster").transform;

@@ -73,6 +73,7 @@ public class NewCamera_Switch : MonoBehaviour
         GamePlaySingletonData.b_cameraZoomIn = false;
 		
         _IntoFinishZone = false;
+        RunningOnTVplatform = Data_Singleton.b_TVPlatform;
 		
         cam = GetComponent<Camera>();
         pinchZoom = GetComponent<TBPinchZoom>();

@@ -227,7 +227,7 @@ public class Singleton_GameCurrency {
 
 	//=====Save and Load All Data for Release Version=====
 	public static void LoadAllData () {
-		// RewardsName_ is not read here; Get_RewardsName_ has to be called separately.
+		Get_RewardsName_ ();
 		Get_SignUpDays_ ();
 		Get_playGame_Days_ReleaseVersion ();
 		Get_signUp_1stDayValue_ReleaseVersion ();

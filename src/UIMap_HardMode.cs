@@ -23,7 +23,8 @@ public class UIMap_HardMode : MonoBehaviour {
 
     public void Refresh_HardButtons()
     {  
-        // StarNum_Hard is read as it already stands, because this method does not recompute it.
+        // Recomputes the star total here because the hidden-level check below reads StarNum_Hard.
+        Data_Singleton.CaculateStarNum_Hard();
         // Index 0 is skipped here.
         for (int i = 1; i < Bttn_Lvl_Hard.Length; i++)
         {

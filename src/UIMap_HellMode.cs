@@ -23,7 +23,8 @@ public class UIMap_HellMode : MonoBehaviour {
 
     public void Refresh_HellButtons()
     {
-        // StarNum_Hell is read as it already stands, because this method does not recompute it.
+        // Recomputes the star total here because the hidden-level check below reads StarNum_Hell.
+        Data_Singleton.CaculateStarNum_Hell();
         // Index 0 is skipped here.
         for (int i = 1; i < Bttn_Lvl_Hell.Length; i++)
         {

@@ -260,8 +260,10 @@ public class UIPanel_RewardsLevel : MonoBehaviour
 		
 		if (Singleton_Achievement.GuidToHardUnlock == 0 && Data_Singleton.unlockedLvl_Easy >= 15)
 		{
-			// Reaching 15 easy levels retires the hidden-level hint. This method leaves
-			// GuidToHardUnlock as it is, so while it stays 0 the hint reopens on every call.
+			// Reaching 15 easy levels retires the hidden-level hint. GuidToHardUnlock is set to 1
+			// at once, so this hint shows only the first time easy level 15 is reached.
+			Singleton_Achievement.GuidToHardUnlock = 1;
+			Singleton_Achievement.SaveGuidToHardUnlock();
 			if (Singleton_Achievement.Played_1stHiddenLevel == 0)
 			{
 				Singleton_Achievement.Played_1stHiddenLevel = 1;

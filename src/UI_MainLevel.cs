@@ -643,17 +643,16 @@ public class UI_MainLevel : MonoBehaviour {
 					if(Singleton_GameCurrency.crrtLife >= 
 						Singleton_GameCurrency.lifeCostOnInfinitLvl)
 					{
-						// The death and cooldown timestamps are reset only when lives are not
-						// above maxLife before the deduction. A stock above the cap is spent
-						// without touching either time.
+						// The cooldown starts whatever the lives. The death timestamp is reset
+						// only when lives are not above maxLife before the deduction.
+						Singleton_GameCurrency.systemTime_PlayCannonLvl = 
+							Singleton_GameCurrency.systemNow().ToString();
+						gamemanager.GameServe_SaveCannonTime();
 						if(Singleton_GameCurrency.crrtLife <= Singleton_GameCurrency.maxLife)
 						{
 							Singleton_GameCurrency.systemTime_DeadTimeValue =
 								Singleton_GameCurrency.systemNow().ToString();
-							Singleton_GameCurrency.systemTime_PlayCannonLvl = 
-								Singleton_GameCurrency.systemNow().ToString();
 							gamemanager.GameServe_SaveDeathTime();
-							gamemanager.GameServe_SaveCannonTime();
 
 							// The first life-paid entry also counts as a forced play. The next
 							// diamond entry during this cooldown therefore already pays double.
@@ -665,7 +664,7 @@ public class UI_MainLevel : MonoBehaviour {
 							}
 						}
 	
-						// Deducted even when the timestamp step above was skipped.
+						// Deducted even when the death-time step above was skipped.
 						Singleton_GameCurrency.crrtLife -= Singleton_GameCurrency.lifeCostOnInfinitLvl;
 						gamemanager.GameServe_SaveCurrency();
 					}
@@ -733,14 +732,14 @@ public class UI_MainLevel : MonoBehaviour {
 					if(Singleton_GameCurrency.crrtLife >= 
 						Singleton_GameCurrency.lifeCostOnInfinitLvl)
 					{
+						Singleton_GameCurrency.systemTime_PlayPaukourLvl = 
+							Singleton_GameCurrency.systemNow().ToString();
+						gamemanager.GameServe_SaveParkourTime();
 						if(Singleton_GameCurrency.crrtLife <= Singleton_GameCurrency.maxLife)
 						{
 							Singleton_GameCurrency.systemTime_DeadTimeValue =
 								Singleton_GameCurrency.systemNow().ToString();
-							Singleton_GameCurrency.systemTime_PlayPaukourLvl = 
-								Singleton_GameCurrency.systemNow().ToString();
 							gamemanager.GameServe_SaveDeathTime();
-							gamemanager.GameServe_SaveParkourTime();
 
 							if(Singleton_GameCurrency.forcePlayParkourTimes == 0)
 							{
@@ -1314,8 +1313,8 @@ public class UI_MainLevel : MonoBehaviour {
 	
 	public void Bttn_Lvl_3_11_1()//173 Hell hidden 64倍经验 one item
 	{
-		LoadLevel(3,11);
 		LoadLevel_SecondaryLevel(1);
+		LoadLevel(3,11);
 	}
 	
 	public void Bttn_Lvl_3_12()//184 teach skill

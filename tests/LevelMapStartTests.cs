@@ -47,6 +47,14 @@ public class LevelMapStartTests : GameTest
     }
 
     [Fact]
+    public void TheHiddenHellLevel11PanelShowsItsSecondaryIndex()
+    {
+        Map();
+        Host.Click("UIRoot/Menu_Map/Map_Easy/Button_Lvl_1", "Bttn_Lvl_3_11_1");
+        Assert.Equal("3-11-1", Text("UIRoot/Panel_LevelInfo/Label_Level"));
+    }
+
+    [Fact]
     public void TooFewLivesOpenTheLivesPanel()
     {
         Lives(4);
@@ -99,6 +107,19 @@ public class LevelMapStartTests : GameTest
         Assert.True(main.Panel_Shop.activeSelf);
         Host.Frames(1);
         Assert.Equal("Level_5_1", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ARewardLevelPlayedAboveTheLifeCapStartsItsCooldown()
+    {
+        Lives(40);
+        Map();
+        var main = (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel));
+        Singleton_GameCurrency.leftTime_PlayCannonLvl = 0;
+        main.RewardLevel_Cannon();
+        main.ConfirmLoadLevel();
+        Assert.Equal(30, Singleton_GameCurrency.crrtLife);
+        Assert.InRange((DateTime.Now - DateTime.Parse(Singleton_GameCurrency.systemTime_PlayCannonLvl)).TotalSeconds, -2, 2);
     }
 
     [Fact]

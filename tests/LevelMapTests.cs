@@ -51,8 +51,9 @@ public class LevelMapTests : GameTest
         Data_Singleton.Star_b_Lvls_Hard[1] = 1;
         Data_Singleton.Star_c_Lvls_Hard_Hidden[0] = 1;
         Data_Singleton.Star_a_Lvls_Hard[2] = 2;
-        Data_Singleton.StarNum_Hard = 15;
+        for (int i = 10; i < 23; i++) Data_Singleton.Star_a_Lvls_Hard[i] = 1;
         Host.Load(Scenes.MapIndex);
+        Assert.Equal(15, Data_Singleton.StarNum_Hard);
         Assert.Equal(new[] { false, true, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_2"));
         Assert.Equal(new[] { false, false, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_3"));
         Assert.Equal(new[] { false, false, true }, Stars("UIRoot/Menu_Map/Map_Hard/Hidden_6/Button_Hidden"));

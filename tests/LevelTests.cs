@@ -66,6 +66,17 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void ALevelAfterAnotherPollsItsOwnAnimals()
+    {
+        Level();
+        Host.Wait(0.35f);
+        Level();
+        Find("GamePlay/Monster/Mummy").GetComponentInChildren<Animal_Status>().b_ISeeChick = true;
+        Host.Wait(0.35f);
+        Assert.True(GamePlaySingletonData.b_Animal_See_Player);
+    }
+
+    [Fact]
     public void SeveralAnimalsAreCountedAndAlertTheOthers()
     {
         Level();
@@ -166,6 +177,15 @@ public class LevelTests : GameTest
         Host.Wait(3f);
         Assert.Equal(0f, rig.position.x, 1);
         Assert.Equal(0f, zoom.IdealZoomAmount, 0);
+    }
+
+    [Fact]
+    public void OnATVTheCameraTakesTheTVZoom()
+    {
+        Data_Singleton.b_TVPlatform = true;
+        Level();
+        Host.Wait(3f);
+        Assert.Equal(0.25f * 200f, Find("GamePlay/Camera_M/Camera_Perspective").GetComponent<TBPinchZoom>().IdealZoomAmount, 0);
     }
 
     [Fact]

@@ -77,24 +77,22 @@ public class LivesAndRewardsMenuTests : GameTest
     }
 
     [Fact]
-    public void GuidesLockTheRewardLevelsAndHintAtTheHardMode()
+    public void TheHardModeGuideShowsOnceAt15EasyLevels()
     {
         Data_Singleton.unlockedLvl_Easy = 15;
         Singleton_Achievement.GuidToRewardsLevel = 1;
         Singleton_Achievement.GuidToHeroUpgrade = 1;
         MapWithLives(30, 0);
-        const string menu = "UIRoot/Menu_Map/Panel_RewardsLevel/";
-        Assert.True(Active(menu + "Panel_Locked_Hard"));
         Assert.True(Active("UIRoot/Help/HelpPanel"));
         Assert.True(Singleton_Achievement.b_showingHelpPanel);
         Assert.Equal(1, Singleton_Achievement.Played_1stHiddenLevel);
-        var info = Find(menu + "Panel_UnlockInfo").GetComponent<UIPanel>();
-        GamePlaySingletonData.Descrip_UnlockHardMode = "Clear 15 easy levels";
-        Host.Press(menu + "Panel_Locked_Hard/Locked", true);
-        Assert.True(info.enabled);
-        Assert.Equal("Clear 15 easy levels", Text(menu + "Panel_UnlockInfo/Label_UnlockInfo"));
-        Host.Press(menu + "Panel_Locked_Hard/Locked", false);
-        Assert.False(info.enabled);
+        Assert.False(Active("UIRoot/Menu_Map/Panel_RewardsLevel/Panel_Locked_Hard"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GuidToHardUnlock"));
+
+        Host.Click("UIRoot/Help/HelpPanel", "CloseHelpPanel");
+        MapWithLives(30, 0);
+        Assert.False(Active("UIRoot/Help/HelpPanel"));
+        Assert.False(Singleton_Achievement.b_showingHelpPanel);
     }
 
     [Fact]
@@ -107,6 +105,13 @@ public class LivesAndRewardsMenuTests : GameTest
         Assert.True(Active(menu + "Panel_Locked_Cannon"));
         Assert.False(Active(menu + "Button_RewardsLevel_Cannon/TipsNewDay"));
         Assert.False(Active("UIRoot/Help/HelpPanel"));
+        var info = Find(menu + "Panel_UnlockInfo").GetComponent<UIPanel>();
+        GamePlaySingletonData.Descrip_UnlockCannonLvl = "Finish the guide";
+        Host.Press(menu + "Panel_Locked_Cannon/Locked", true);
+        Assert.True(info.enabled);
+        Assert.Equal("Finish the guide", Text(menu + "Panel_UnlockInfo/Label_UnlockInfo"));
+        Host.Press(menu + "Panel_Locked_Cannon/Locked", false);
+        Assert.False(info.enabled);
     }
 
     [Fact]
