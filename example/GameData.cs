@@ -72,7 +72,7 @@ public static partial class Scenes
         lists.Add<List_LevelInfo>(l => l.helpText = new[] { new HelpText(), new HelpText(), new HelpText() });
         lists.Add<List_SignUp>(l => l.everyDaySignUp = Enumerable.Range(0, 7).Select(i => new SignUpDay
         {
-            Currency_SignUp = new GameCurrency { game_Currency = (GameCurrency.gameCurrency)(i % 4) },
+            Currency_SignUp = new GameCurrency { game_Currency = (GameCurrency.gameCurrency)(1 + i % 3) },
             Enable_Get_SkillItem = i == 2 || i == 6,
             Pick_SkillItem = new[] { Skill(SkillEnumName.skillEnumName.Item_Ballon) },
         }).ToArray());

@@ -82,12 +82,14 @@ public static class Host
     }
 
     /// <summary>A tap, as NGUI gives it: press, release, then OnClick unless a drag cancelled it;
-    /// then the button's On Click method, on the object, its parents or else anywhere in the scene.</summary>
+    /// then the button's On Click method, on the object, its parents or else anywhere in the scene,
+    /// unless the object's UIButton is disabled.</summary>
     public static void Click(string path, string method = null, int? arg = null)
     {
         var go = Find(path);
         Touch(go, null);
-        if (method != null)
+        var button = go.GetComponent<UIButton>();
+        if (method != null && (!button || button.enabled))
         {
             var target = OnClickTarget(go, method) ?? Engine.RootObjects().SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>()).FirstOrDefault(c => Method(c, method) != null);
             if (target == null) throw new ArgumentException("no component with " + method);

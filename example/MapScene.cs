@@ -106,7 +106,7 @@ public static partial class Scenes
             u.Button_Shop = Sprite("Button_Shop", right, "button_shop");
             u.Button_GameCenter = Sprite("Button_GameCenter", right, "button_gamecenter");
             u.Button_ThirdLogIn = Sprite("Button_ThirdLogIn", right, "button_360");
-            u.Panel_Tips = Obj("Panel_Tips", root);
+            u.Panel_Tips = Obj("Panel_Tips", root, false);
             Label("Label_Tips", u.Panel_Tips);
         });
         root.Add<TVControl_MainLevelMenu>(t =>

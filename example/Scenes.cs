@@ -92,6 +92,8 @@ public static partial class Scenes
         maps[0].Add<UIMap_EasyMode>(u => { u.Bttn_Lvl_Easy = LevelButtons(maps[0], 1); u.EasyLvl_Hidden = HiddenButtons(maps[0], 1); });
         maps[1].Add<UIMap_HardMode>(u => { u.Bttn_Lvl_Hard = LevelButtons(maps[1], 2); u.HardLvl_Hidden = HiddenButtons(maps[1], 2); });
         maps[2].Add<UIMap_HellMode>(u => { u.Bttn_Lvl_Hell = LevelButtons(maps[2], 3); u.HellLvl_Hidden = HiddenButtons(maps[2], 3); });
+        maps[1].SetActive(false);
+        maps[2].SetActive(false);
         return maps;
     }
 

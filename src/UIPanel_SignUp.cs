@@ -1,11 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The daily sign-up panel: one slot a day with its reward icon.
+/// The daily sign-up panel: one slot a day with its reward icon, shown each time it opens.
 /// </summary>
 public class UIPanel_SignUp : MonoBehaviour {
 
     public UISprite[] DayIcons;
+
+    void OnEnable() {
+        ShowDayIcons();
+    }
 
     /// <summary>
     /// Starts the week again: no day signed, and each day shows its reward.
@@ -20,6 +24,10 @@ public class UIPanel_SignUp : MonoBehaviour {
         if (gamemanager) {
             gamemanager.GameServe_SaveSignedDays();
         }
+        ShowDayIcons();
+    }
+
+    void ShowDayIcons() {
         for (int i = 0; i < DayIcons.Length; i++) {
             DayIcons[i].spriteName = Singleton_GameCurrency.RewardsName_[i];
         }

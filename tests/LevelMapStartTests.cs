@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -148,7 +149,8 @@ public class LevelMapStartTests : GameTest
         Host.Wait(0.6f);
         Assert.True(Active("UIRoot/Panel_SignUp"));
         Assert.Equal(1, PlayerPrefs.GetInt("gameFirstPlay"));
-        Assert.Equal(new[] { null, "ZH_082", "icon_Item_3", "XJ_10", null, "ZH_082", "icon_Item_3" }, Singleton_GameCurrency.RewardsName_);
+        Assert.Equal(new[] { "ZH_082", "XJ_11", "icon_Item_3", "ZH_082", "XJ_11", "XJ_10", "icon_Item_3" }, Singleton_GameCurrency.RewardsName_);
+        Assert.Equal(Singleton_GameCurrency.RewardsName_, Enumerable.Range(1, 7).Select(i => Find("UIRoot/Panel_SignUp/Day_" + i).GetComponent<UISprite>().spriteName));
         Assert.Equal(new int[7], Singleton_GameCurrency.SignUpDays_);
     }
 }

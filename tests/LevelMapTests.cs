@@ -22,6 +22,8 @@ public class LevelMapTests : GameTest
         Assert.True(Find("UIRoot/Menu_Map/Map_Easy/Background").GetComponent<BoxCollider>().enabled);
         Assert.True(Find("UIRoot/Menu_Map/Map_Easy/Button_Lvl_4").GetComponent<UITweener>().forward);
         Assert.False(Find("UIRoot/Menu_Map/Map_Easy/Button_Lvl_3").GetComponent<UITweener>().forward);
+        Assert.False(Active("UIRoot/Menu_Map/Map_Hard"));
+        Host.Click("UIRoot/Menu_Map/Tab_Hard", "Bttn_HardMode");
         Assert.True(Active("UIRoot/Menu_Map/Map_Hard/Button_Lvl_1"));
         Assert.False(Active("UIRoot/Menu_Map/Map_Hard/Button_Lvl_2"));
         Assert.False(Find("UIRoot/Menu_Map/Map_Hard/Background").GetComponent<BoxCollider>().enabled);
@@ -53,6 +55,7 @@ public class LevelMapTests : GameTest
         Data_Singleton.Star_a_Lvls_Hard[2] = 2;
         for (int i = 10; i < 23; i++) Data_Singleton.Star_a_Lvls_Hard[i] = 1;
         Host.Load(Scenes.MapIndex);
+        Host.Click("UIRoot/Menu_Map/Tab_Hard", "Bttn_HardMode");
         Assert.Equal(15, Data_Singleton.StarNum_Hard);
         Assert.Equal(new[] { false, true, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_2"));
         Assert.Equal(new[] { false, false, false }, Stars("UIRoot/Menu_Map/Map_Hard/Button_Lvl_3"));

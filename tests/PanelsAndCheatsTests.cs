@@ -71,9 +71,11 @@ public class PanelsAndCheatsTests : GameTest
         Host.Wait(0.6f);
         Assert.False(Active("UIRoot/Panel_SignUp"));
         Singleton_GameCurrency.signUp_LatestDayValue = DateTime.Today.AddDays(-1).ToString();
+        Singleton_GameCurrency.RewardsName_[1] = "XJ_11";
         Map();
         Host.Wait(0.6f);
         Assert.True(Active("UIRoot/Panel_SignUp"));
+        Assert.Equal("XJ_11", Find("UIRoot/Panel_SignUp/Day_2").GetComponent<UISprite>().spriteName);
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class UIButton : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
-    void OnClick() { foreach (var d in onClick) d.Execute(); }
+    void OnClick() { if (enabled) foreach (var d in onClick) d.Execute(); }
 }
 
 /// <summary>A method of a script with the parameters set in the Inspector.</summary>
