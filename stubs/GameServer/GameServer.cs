@@ -33,8 +33,8 @@ public sealed class GameServer : IDisposable
     public string AppId = "2882303761517000000";
     public string AppKey = "5751700000000";
 
-    /// <summary>The records are loaded from the file when the server starts and written to it at each change; none: kept in memory.</summary>
-    public GameServer(int heroes, int items, string startCurrency, string file = null)
+    /// <summary>The records are loaded from the file when the server starts and written to it at each change.</summary>
+    public GameServer(int heroes, int items, string startCurrency, string file)
     {
         this.heroes = heroes;
         this.items = items;
@@ -46,7 +46,7 @@ public sealed class GameServer : IDisposable
 
     public void Start()
     {
-        if (file != null && File.Exists(file))
+        if (File.Exists(file))
             records.AddRange(JsonSerializer.Deserialize<List<Record>>(File.ReadAllText(file), jsonOptions));
 
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -210,8 +210,7 @@ public sealed class GameServer : IDisposable
 
     void Keep()
     {
-        if (file != null)
-            File.WriteAllText(file, JsonSerializer.Serialize(records, jsonOptions));
+        File.WriteAllText(file, JsonSerializer.Serialize(records, jsonOptions));
     }
 
     static string Repeat(string value, int count, string separator)
