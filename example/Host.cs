@@ -151,7 +151,8 @@ public static class Host
         Frames(1);
     }
 
-    /// <summary>The active objects under the path (or the whole scene), then the player's counters and the scene.</summary>
+    /// <summary>The active objects under the path (or the whole scene), then the player's counters and the scene. A
+    /// disabled UIPanel draws none of its widgets, so it is left out as an inactive object is.</summary>
     public static string Show(string path = null)
     {
         var text = new StringBuilder();
@@ -176,7 +177,7 @@ public static class Host
         if (uiRoot) text.Append(" height ").Append(uiRoot.manualHeight);
         text.AppendLine();
         foreach (Transform child in t)
-            if (child.gameObject.activeSelf) Describe(child, depth + 1, text);
+            if (child.gameObject.activeSelf && child.GetComponent<UIPanel>()?.enabled != false) Describe(child, depth + 1, text);
     }
 
     /// <summary>Runs one typed command; false on quit. A path with spaces goes in double quotes.</summary>
