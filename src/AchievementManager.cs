@@ -335,11 +335,11 @@ public class AchievementManager
             // Example: 7 hero slots means 6 are checked, and 4 maxed gives "4/6" and about 0.667.
             for (int i = 0; i < Data_Singleton.HeroUnlocked.Length - 1; i++)
             {
-                if (Data_Singleton.LevelOfHeroInfo[i].Level_CoolDown == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.CoolDown_.Length - 1 || character.Characters[i].ChrAttri.CoolDown_.Length == 0)
+                if (Data_Singleton.LevelOfHeroInfo[i].Level_CoolDown == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.CoolDown_.Length - 1 || character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.CoolDown_.Length == 0)
                 {
-                    if (Data_Singleton.LevelOfHeroInfo[i].Level_MoveSpeed == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.MoveSpeed_.Length - 1 || character.Characters[i].ChrAttri.MoveSpeed_.Length == 0)
+                    if (Data_Singleton.LevelOfHeroInfo[i].Level_MoveSpeed == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.MoveSpeed_.Length - 1 || character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.MoveSpeed_.Length == 0)
                     {
-                        if (Data_Singleton.LevelOfHeroInfo[i].Level_SkillPower == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.SkillPower_.Length - 1 || character.Characters[i].ChrAttri.SkillPower_.Length == 0)
+                        if (Data_Singleton.LevelOfHeroInfo[i].Level_SkillPower == character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.SkillPower_.Length - 1 || character.Characters[character.SwitchHeroIndexToListIndex(i)].ChrAttri.SkillPower_.Length == 0)
                         {
                             num++;
                         }

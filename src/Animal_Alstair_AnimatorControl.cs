@@ -83,10 +83,11 @@ public class Animal_Alstair_AnimatorControl : MonoBehaviour
     }
 
     /// <summary>
-    /// This leaves currentAnimatorStatus unchanged.
+    /// Clears currentAnimatorStatus, so the next state call applies again.
     /// </summary>
     public void StopFlyToNextState()
     {
+        currentAnimatorStatus = 0;
         SwitchLayerWeight(1,0);
 
         animator.SetBool(hashId.FlyToNext_Bool, false);

@@ -141,6 +141,11 @@ public class Animal_GemyControl : Animal_Status {
         {
             MoveSpeed(BaseAttribute.MoveSpeed, true);
         }
+        if (b_takeDiamond && diamond)
+        {
+            // The drop gets back the speed it spawned with; its chase sets its target again.
+            diamond.GetComponent<SteeringAgentComponent>().m_maxSpeed = 10;
+        }
         if (animal_Gemy_animator) animal_Gemy_animator.IdleState();
         if (targetBase)
         {

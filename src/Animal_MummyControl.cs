@@ -41,7 +41,7 @@ public class Animal_MummyControl : Animal_Status {
     }
     public override void OnTriggerStay(Collider other)
     {
-        if (other.name == "Bush_Col" && !b_ISeePlayer)//灌木遮挡
+        if (other.name == "Bush_Col" && b_ISeePlayer)//灌木遮挡
         {
             b_ISeePlayer = false;
         }

@@ -186,7 +186,7 @@ public class GameMainLevelControl : MonoBehaviour
             return;
         }
         DateTime IOS_Device_TodayDateTime = DateTime.Today;
-        DateTime LatestSignupDate = DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
+        DateTime LatestSignupDate;
         if (Cheat)
         {
            IOS_Device_TodayDateTime = DateTime.Parse(cheatTodayDate);

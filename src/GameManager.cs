@@ -146,7 +146,7 @@ public class GameManager : MonoBehaviour {
                     }
                     // Only Chinese, English, Thai and Vietnamese select a price column. For any
                     // other language, DiamondCost and CoinCost keep the values they already held.
-                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
+                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
                     {
                         // Unlock cost is written on the list entry. The upgrade costs below are
                         // written on the prefab's CharacterSystem.
@@ -330,7 +330,7 @@ public class GameManager : MonoBehaviour {
         for (int i = 0; i < ItemSkills.Length; i++)
         {
             ItemSkillBase item = ItemSkills[i].GetComponent<ItemSkillBase>();
-            if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
+            if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
             {
                 item.ItemSkill_Cost.DiamondCost = item.ItemSkill_Cost.DiamondCost_CHN;
                 item.ItemSkill_Cost.CoinCost = item.ItemSkill_Cost.CoinCost_CHN;

@@ -53,9 +53,9 @@ public class GamePlayStatusRecord : MonoBehaviour {
 	void Update () {
 
         // A zero timer means no revive is pending. While time is frozen, a pending revive deadline
-        // moves later by fixedDeltaTime each frame.
+        // moves later by each frame's time, so it waits out the freeze.
         if(GamePlaySingletonData.b_GameTimeInFreeze && timer_ReviveMode!=0)
-            timer_ReviveMode +=Time.fixedDeltaTime;
+            timer_ReviveMode +=Time.deltaTime;
         if(Time.time >= timer_ReviveMode && timer_ReviveMode != 0){
             RecoverFromReviveMode();
         }
@@ -217,8 +217,8 @@ public class GamePlayStatusRecord : MonoBehaviour {
         if(GamePlaySingletonData.MainPlayerSystem._b_InRevive)
             GamePlaySingletonData.MainPlayerSystem._b_InRevive = false;
         
-        // Expects AllChicks to be filled.
-        for(int i=0; i< GamePlaySingletonData.AllChicks.Length; i++)
+        // AllChicks stays null in a level with no animals.
+        for(int i=0; GamePlaySingletonData.AllChicks != null && i< GamePlaySingletonData.AllChicks.Length; i++)
         {
             if(GamePlaySingletonData.AllChicks[i] && GamePlaySingletonData.AllChicks[i].GetComponent<CharacterSystem>())
             {

@@ -64,16 +64,19 @@ public class MaskJI_FollowWorld : MonoBehaviour {
 		if (Target == null && GamePlaySingletonData.MainPlayer) {
 			Target = GamePlaySingletonData.MainPlayer.transform.parent;
 		}
-		//Target position transform to Main world position.
-		Vector3 pos = MainCam.WorldToViewportPoint (Target.position);
-		//Main world position transform to UI position, finially move mask near the Target object.
-		transform.position = UICam.ViewportToWorldPoint (pos);
-		//Intrinsect position of UI_MASK. Have to do this, or the mask will move wrongly.
-		pos = mTrans.localPosition;
-		pos.x = Mathf.FloorToInt (pos.x);
-		pos.y = Mathf.FloorToInt (pos.y);
-		pos.z = 0;
-		t_pos = pos;
+		// With no Target yet, t_pos keeps its last value, as in OnEnable.
+		if (Target != null) {
+			//Target position transform to Main world position.
+			Vector3 pos = MainCam.WorldToViewportPoint (Target.position);
+			//Main world position transform to UI position, finially move mask near the Target object.
+			transform.position = UICam.ViewportToWorldPoint (pos);
+			//Intrinsect position of UI_MASK. Have to do this, or the mask will move wrongly.
+			pos = mTrans.localPosition;
+			pos.x = Mathf.FloorToInt (pos.x);
+			pos.y = Mathf.FloorToInt (pos.y);
+			pos.z = 0;
+			t_pos = pos;
+		}
 		// This follow position is applied every frame; once startBig is set, the lerps below
 		// override it in the same frame.
 		mTrans.localPosition = t_pos;

@@ -60,7 +60,8 @@ public class ServeLogin : MonoBehaviour
 
 		if(Application.internetReachability == NetworkReachability.NotReachable){
 			print("addd");
-			uimainmenulevel.ShowLogManagerWarning("服务器连接失败，请检查网络重试!");
+			if(uimainmenulevel)
+				uimainmenulevel.ShowLogManagerWarning("服务器连接失败，请检查网络重试!");
 			b_internetConnect = false;
 			return;
 		}else{
@@ -163,13 +164,15 @@ public class ServeLogin : MonoBehaviour
 	
 	IEnumerator ToLogin(string url, bool admin, string deviceid, string uid, string username) 
 	{
-		WWW www = new WWW(url + "?deviceId=" + deviceid + "&uid=" + uid + "&username=" + username);
+		WWW www = new WWW(url + "?deviceId=" + deviceid + "&uid=" + uid + "&username=" + Uri.EscapeDataString(username));
 		yield return www;
 
 		if(www.error != null) 
 		{
 			m_info += "\n" + www.error;
-			yield return null;
+			if(uimainmenulevel)
+				uimainmenulevel.ShowLogManagerWarning("服务器连接失败，请检查网络重试");
+			yield break;
 		}
 
 		m_info += "\n" + www.text;
@@ -191,13 +194,15 @@ public class ServeLogin : MonoBehaviour
 	
 	IEnumerator SaveUserInfo(string url, string deviceId, string uid, string username) 
 	{
-		WWW www = new WWW(url + "?deviceId=" + deviceId + "&uid=" + uid + "&username=" + username);
+		WWW www = new WWW(url + "?deviceId=" + deviceId + "&uid=" + uid + "&username=" + Uri.EscapeDataString(username));
 		yield return www;
 		
 		if(www.error != null) 
 		{
 			m_info += www.error;
-			yield return null;
+			if(uimainmenulevel)
+				uimainmenulevel.ShowLogManagerWarning("服务器连接失败，请检查网络重试");
+			yield break;
 		}
 
 		m_info += "\n" + www.text;

@@ -135,10 +135,10 @@ public class UIPanel_HeroSkillDeploy : MonoBehaviour {
 		gm.GoogleAnalyticsTracking_UsedHeroSkillInLvl (mainPlayerSystem.ChrBaseAttri.Name_ENG);
 
 		if(mainPlayerSystem.ChrBaseAttri.Name_System == "Chick_Bomb" || mainPlayerSystem.ChrBaseAttri.Name_System == "Chick_MaMa"){
-			// timer_HeroSlot_ marks when all charges are back. The first use counts one cooldown
-			// from now, and each later use adds one more. With cooldown 5: a use at t=10 gives 15,
-			// and another use gives 20.
-			if(timer_HeroSlot_ == -1f){
+			// timer_HeroSlot_ marks when all charges are back. A use with all charges back (or the
+			// first use) counts one cooldown from now, and each use while refilling adds one more.
+			// With cooldown 5: a use at t=10 gives 15, and another use gives 20.
+			if(timer_HeroSlot_ <= Time.time){
 			timer_HeroSlot_ = Time.time + mainPlayerSystem.ChrUpgradableAttri.CoolDown_[Data_Singleton.LevelOfHeroInfo[mainPlayerSystem.HeroIndex].Level_CoolDown].Value;
 			}else{
 				timer_HeroSlot_ += mainPlayerSystem.ChrUpgradableAttri.CoolDown_[Data_Singleton.LevelOfHeroInfo[mainPlayerSystem.HeroIndex].Level_CoolDown].Value;

@@ -73,7 +73,7 @@ public class UIPanel_RewardLevelInfo : MonoBehaviour {
 				lable_StartRewardLvl.gameObject.SetActive( true );
 				// The early-play price doubles with each forced play today: a base of 10 with 3
 				// forced plays gives 80, then the maximum caps it.
-				int countDiamond = (int)(Mathf.Pow(2.0f, (float)Singleton_GameCurrency.forcePlayCannonTimes ) * (float)Singleton_GameCurrency.diamondCostOnInfinitLvl);
+				int countDiamond = (int)Mathf.Min(Mathf.Pow(2.0f, (float)Singleton_GameCurrency.forcePlayCannonTimes ) * (float)Singleton_GameCurrency.diamondCostOnInfinitLvl, Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel);
 				if ( countDiamond > Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel )
 				{
 					countDiamond = Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel;
@@ -91,7 +91,7 @@ public class UIPanel_RewardLevelInfo : MonoBehaviour {
 				label_CountDown.text = ConvertCenter.Convert_Second_To_String( Singleton_GameCurrency.leftTime_PlayPaukourLvl );
 				StartToPlay.SetActive( false );
 				lable_StartRewardLvl.gameObject.SetActive( true );
-				int countDiamond = (int)(Mathf.Pow(2.0f, (float)Singleton_GameCurrency.forcePlayParkourTimes ) * (float)Singleton_GameCurrency.diamondCostOnInfinitLvl);
+				int countDiamond = (int)Mathf.Min(Mathf.Pow(2.0f, (float)Singleton_GameCurrency.forcePlayParkourTimes ) * (float)Singleton_GameCurrency.diamondCostOnInfinitLvl, Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel);
 				if ( countDiamond > Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel )
 				{
 					countDiamond = Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel;

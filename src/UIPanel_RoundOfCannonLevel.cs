@@ -45,7 +45,7 @@ public class UIPanel_RoundOfCannonLevel : MonoBehaviour {
 			int i_leftCounter = GamePlaySingletonData.cannonmain.levelBase.targetRoundPerLevel - GamePlaySingletonData.cannonmain.levelBase.currentRound;
 			// Thai and Vietnamese use the English text; any other language leaves the label
 			// unchanged.
-			if ( GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese )
+			if ( GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified )
 			{
 				label_round.text = "剩余次数: " + i_leftCounter.ToString() + "\n" + "历史最高:" + Data_Singleton.MaxRound_Cannon.ToString();
 			}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English)
@@ -60,7 +60,7 @@ public class UIPanel_RoundOfCannonLevel : MonoBehaviour {
 			}
 		}else if (GamePlaySingletonData.b_paukourLevel)
 		{
-			if ( GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese )
+			if ( GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified )
 			{
 				label_round.text = "距离: " + RewardsLevel_Base.currentDistance.ToString() + "\n" + " 历史最高:" + Data_Singleton.MaxDistance_Paukour.ToString();
 			}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English)

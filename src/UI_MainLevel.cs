@@ -681,11 +681,11 @@ public class UI_MainLevel : MonoBehaviour {
 					// 0, 1, 2 and 3 give 10, 20, 40 and 80, until
 					// MaxDiamondCostOnForcePlayInfiniteLevel caps it.
 					int diamondcost = 
-						(int)(
+						(int)Mathf.Min(
 					Mathf.Pow(2f,
 						(float)Singleton_GameCurrency.forcePlayCannonTimes)
 						* 
-						Singleton_GameCurrency.diamondCostOnInfinitLvl); 
+						Singleton_GameCurrency.diamondCostOnInfinitLvl, Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel); 
 										
 					if(diamondcost > Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel)
 					{
@@ -762,11 +762,11 @@ public class UI_MainLevel : MonoBehaviour {
 				{				
 					// Same doubling as the cannon price: 2^forcePlayParkourTimes ×
 					// diamondCostOnInfinitLvl, capped at the same maximum.
-					int diamondcost = (int)
+					int diamondcost = (int)Mathf.Min
 					(
 						Mathf.Pow(2f, 
 							(float)Singleton_GameCurrency.forcePlayParkourTimes)
-						* Singleton_GameCurrency.diamondCostOnInfinitLvl); 
+						* Singleton_GameCurrency.diamondCostOnInfinitLvl, Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel); 
 					
 					if(diamondcost > 
 						Singleton_GameCurrency.MaxDiamondCostOnForcePlayInfiniteLevel)
@@ -1712,9 +1712,9 @@ public class UI_MainLevel : MonoBehaviour {
 			}
 						
 			// Whole days since the stored start day. The count goes up only when the stored count
-			// equals this value. Otherwise the start becomes today and the count 1. Example: start
-			// D, count 1, opened on D+1 gives 1 == 1, so the count becomes 2 and achievement 40
-			// receives 2.
+			// equals this value, and stays on a later opening the same day (count = days + 1).
+			// Otherwise the start becomes today and the count 1. Example: start D, count 1, opened
+			// on D+1 gives 1 == 1, so the count becomes 2 and achievement 40 receives 2.
 			playdays = (date_today.Subtract(date_1stSignUp)).Days;
 			
 			//set playdays count
@@ -1724,7 +1724,7 @@ public class UI_MainLevel : MonoBehaviour {
 				Singleton_GameCurrency.playGame_Days_ReleaseVersion ++;
 				Singleton_GameCurrency.Rec_playGame_Days_ReleaseVersion();
 			}
-			else 
+			else if(Singleton_GameCurrency.playGame_Days_ReleaseVersion != playdays + 1)
 			{
 				//reset yearmonthday and days number
 				Singleton_GameCurrency.signUp_1stDayValue_ReleaseVersion = 

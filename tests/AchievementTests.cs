@@ -130,6 +130,33 @@ public class AchievementTests : GameTest
     }
 
     [Fact]
+    public void EachHeroIsMaxedAgainstItsOwnUpgrades()
+    {
+        Map();
+        var list = (List_Character)UnityEngine.Object.FindObjectOfType(typeof(List_Character));
+        list.Characters[0].ChrAttri = new UpgradableAttribute { MoveSpeed_ = new UpgradeStep[0], CoolDown_ = new UpgradeStep[0], SkillPower_ = new UpgradeStep[0] };
+        Data_Singleton.LevelOfHeroInfo = new LevelOfHero[7];
+        AchievementManager.Detect_Achv_8();
+        Assert.Equal("0/6", Singleton_Achievement.Achievement_Tracking[8]);
+    }
+
+    [Fact]
+    public void PlayDaysCountOnceADayInTheReleaseBuild()
+    {
+        Scenes.AllowCheats = true;
+        Singleton_GameCurrency.signUp_1stDayValue_ReleaseVersion = DateTime.Today.AddDays(-1).ToString();
+        Singleton_GameCurrency.playGame_Days_ReleaseVersion = 1;
+        Map();
+        GamePlaySingletonData.b_FreeVersion = false;
+        var map = (UI_MainLevel)UnityEngine.Object.FindObjectOfType(typeof(UI_MainLevel));
+        map.Bttn_ReleaseAllData();
+        Assert.Equal(2, Singleton_GameCurrency.playGame_Days_ReleaseVersion);
+        map.Bttn_ReleaseAllData();
+        Assert.Equal(2, Singleton_GameCurrency.playGame_Days_ReleaseVersion);
+        Assert.Equal("2/7", Singleton_Achievement.Achievement_Tracking[40]);
+    }
+
+    [Fact]
     public void InALevelTheNoticeShowsOnTheTopBar()
     {
         Map();

@@ -136,6 +136,8 @@ public class CreatureTests : GameTest
         Assert.False(gemy.b_InDizzy);
         Assert.Equal(2f, gemy.GetComponent<SteeringAgentComponent>().m_maxSpeed);
         Assert.Null(GameObject.Find("Gemy_Trap").transform.parent);
+        Host.Wait(1f);
+        Assert.InRange(Vector3.Distance(coin.transform.position, gemy.transform.FindChild("Cube").position), 0f, 0.31f);
     }
 
     [Fact]

@@ -126,6 +126,14 @@ public class LevelTests : GameTest
         Host.Wait(0.15f);
         Assert.False(GamePlaySingletonData.MainPlayerSystem._b_InRevive);
         Assert.False(Find("GamePlay/Follower/Chick_Bomb").GetComponent<CharacterSystem>()._b_InRevive);
+
+        // With no animals the chicks are never listed, and the revive still ends.
+        Level();
+        Only();
+        Host.Wait(0.35f);
+        ((GamePlayStatusRecord)UnityEngine.Object.FindObjectOfType(typeof(GamePlayStatusRecord))).ReviveAllChicken();
+        Host.Wait(3.1f);
+        Assert.False(GamePlaySingletonData.MainPlayerSystem._b_InRevive);
     }
 
     [Fact]
@@ -208,6 +216,14 @@ public class LevelTests : GameTest
         Host.Frames(1);
         Assert.True(arrow.GetComponent<UISprite>().enabled);
         Assert.NotEqual(0f, arrow.transform.localEulerAngles.z);
+
+        // With no Target and no player yet, the mask still grows in place.
+        maskJI.GetComponent<MaskJI_FollowWorld>().Target = null;
+        GamePlaySingletonData.MainPlayer = null;
+        maskJI.gameObject.SetActive(false);
+        maskJI.gameObject.SetActive(true);
+        Host.Wait(1f);
+        Assert.Equal(1500f, maskJI.localScale.x);
     }
 
     [Fact]
@@ -246,6 +262,11 @@ public class LevelTests : GameTest
         Host.Click(button, "BttnClick_HeroSkillDeploy");
         Assert.Equal("1", Text(button + "/Number_InScene/Label_Number"));
         Assert.True(Find(button).GetComponent<UIButton>().enabled);
+        Host.Wait(40f);
+        Assert.Equal("2", Text(button + "/Number_InScene/Label_Number"));
+        Host.Click(button, "BttnClick_HeroSkillDeploy");
+        Host.Frames(1);
+        Assert.Equal("1", Text(button + "/Number_InScene/Label_Number"));
 
         Level(hero: 0);
         Host.Wait(1f);

@@ -42,6 +42,19 @@ public class LoginTests : GameTest
     }
 
     [Fact]
+    public void ALoginThatCannotReachTheServerShowsTheWarning()
+    {
+        StartGame();
+        Assert.True(Host.WaitFor(() => Singleton_GameCurrency.dateTodayValue != null));
+        Scenes.Server.Dispose();
+        Scenes.Server = null;
+        Host.Click("UIRoot/Panel_Login/Button_TouristLogin", "BttnClick_TouristLogin");
+        Assert.True(Host.WaitFor(() => Active("UIRoot/Panel_Warning")));
+        Assert.Equal("服务器连接失败，请检查网络重试", Text("UIRoot/Panel_Warning/Label"));
+        Assert.False(Active("UIRoot/Panel_Logged"));
+    }
+
+    [Fact]
     public void ThirdPartyLoginLinksTheGuestAndGives15Diamonds()
     {
         GuestOnTheMap();

@@ -76,6 +76,11 @@ public class PanelsAndCheatsTests : GameTest
         Host.Wait(0.6f);
         Assert.True(Active("UIRoot/Panel_SignUp"));
         Assert.Equal("XJ_11", Find("UIRoot/Panel_SignUp/Day_2").GetComponent<UISprite>().spriteName);
+        Singleton_GameCurrency.signUp_LatestDayValue = "";
+        Map();
+        Host.Wait(0.6f);
+        Assert.True(Active("UIRoot/Panel_SignUp"));
+        Assert.Equal(DateTime.Today.ToString(), Singleton_GameCurrency.signUp_LatestDayValue);
     }
 
     [Fact]

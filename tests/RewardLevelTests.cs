@@ -28,7 +28,7 @@ public class RewardLevelTests : GameTest
         Assert.Equal(20, Singleton_GameCurrency.crrtLife);
         Assert.Equal("LeftRounds: 10\nHighest:4", Text(UI + "Panel_RoundOfCannonLevel/Label"));
         GamePlaySingletonData.cannonmain.levelBase.currentRound = 3;
-        GamePlaySingletonData.selectedLangue = SystemLanguage.Chinese;
+        GamePlaySingletonData.selectedLangue = SystemLanguage.ChineseSimplified;
         Host.Frames(1);
         Assert.Equal("剩余次数: 7\n历史最高:4", Text(UI + "Panel_RoundOfCannonLevel/Label"));
         Assert.False(Active(UI + "Panel_RoundOfCannonLevel/Label_LevelUp"));

@@ -85,8 +85,7 @@ public class SavesAndManagerTests : GameTest
     }
 
     [Theory]
-    [InlineData(SystemLanguage.ChineseSimplified, Country.country.USA, "Label_CHN", 0)]
-    [InlineData(SystemLanguage.Chinese, Country.country.USA, null, 1)]
+    [InlineData(SystemLanguage.ChineseSimplified, Country.country.USA, "Label_CHN", 1)]
     [InlineData(SystemLanguage.English, Country.country.Malaysia, "Label_ENG", 3)]
     [InlineData(SystemLanguage.English, Country.country.Canada, "Label_ENG", 2)]
     [InlineData(SystemLanguage.Thai, Country.country.USA, "Label_Thai", 6)]
@@ -98,7 +97,7 @@ public class SavesAndManagerTests : GameTest
         Map();
         var manager = Manager();
         foreach (var name in new[] { "Label_CHN", "Label_ENG", "Label_Thai", "Label_Vitnam" })
-            if (label != null) Assert.Equal(name == label, Active("UIRoot/Anchor_ButtomLeft/" + name));
+            Assert.Equal(name == label, Active("UIRoot/Anchor_ButtomLeft/" + name));
         var list = (List_Character)Object.FindObjectOfType(typeof(List_Character));
         var item = manager.ItemSkills[2].GetComponent<ItemSkillBase>().ItemSkill_Cost;
         var step = manager.Characters[4].GetComponent<CharacterSystem>().ChrUpgradableAttri.SkillPower_[1].Cost;

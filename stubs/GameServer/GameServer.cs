@@ -94,7 +94,7 @@ public sealed class GameServer : IDisposable
         }
     }
 
-    // The client does not URL-encode its values, so split by hand: '&' between pairs, the first '=' in each.
+    // The client URL-encodes only the username, so split by hand: '&' between pairs, the first '=' in each.
     static Dictionary<string, string> ParseQuery(string query)
     {
         Dictionary<string, string> result = new Dictionary<string, string>();

@@ -123,6 +123,7 @@ namespace UnityEngine
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+        public static float Min(float a, float b) { return a < b ? a : b; }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public const float Deg2Rad = (float)(Math.PI / 180.0);
