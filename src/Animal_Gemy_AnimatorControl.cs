@@ -51,7 +51,7 @@ public class Animal_Gemy_AnimatorControl : MonoBehaviour {
 
             SwitchLayerWeight(1, 0);
 
-            animator.SetBool(hashId.Idle_Bool, false);
+            animator.SetBool(hashId.Idle_Bool, true);
         }
     }
 
@@ -63,7 +63,7 @@ public class Animal_Gemy_AnimatorControl : MonoBehaviour {
 
             SwitchLayerWeight(1, 0);
 
-            animator.SetBool(hashId.Idle_Bool, true);
+            animator.SetBool(hashId.Idle_Bool, false);
         }
     }
 

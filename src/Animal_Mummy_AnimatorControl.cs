@@ -55,7 +55,7 @@ public class Animal_Mummy_AnimatorControl : MonoBehaviour {
 
             SwitchLayerWeight(1, 0);
 
-            animator.SetBool(hashId.Idle_Bool, false);
+            animator.SetBool(hashId.Idle_Bool, true);
         }
     }
     public void WalkAwayState()
@@ -78,7 +78,7 @@ public class Animal_Mummy_AnimatorControl : MonoBehaviour {
 
             SwitchLayerWeight(1, 0);
 
-            animator.SetBool(hashId.Idle_Bool, true);
+            animator.SetBool(hashId.Idle_Bool, false);
         }
     }
     public void DizzyState()

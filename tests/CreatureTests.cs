@@ -135,6 +135,7 @@ public class CreatureTests : GameTest
         Host.Wait(0.15f);
         Assert.False(gemy.b_InDizzy);
         Assert.Equal(2f, gemy.GetComponent<SteeringAgentComponent>().m_maxSpeed);
+        Assert.True(Bool(gemy.GetComponent<Animator>(), "Idle_Bool"));
         Assert.Null(GameObject.Find("Gemy_Trap").transform.parent);
         Host.Wait(1f);
         Assert.InRange(Vector3.Distance(coin.transform.position, gemy.transform.FindChild("Cube").position), 0f, 0.31f);
@@ -263,8 +264,10 @@ public class CreatureTests : GameTest
         Assert.True(Bool(alstair.animator, "SeeTarget_Bool"));
         alstair.PatrolState();
         Assert.False(Bool(alstair.animator, "FlyToNext_Bool") || Bool(alstair.animator, "SeeTarget_Bool"));
-        gemy.LocoState();
+        gemy.IdleState();
         Assert.True(Bool(gemy.animator, "Idle_Bool"));
+        gemy.LocoState();
+        Assert.False(Bool(gemy.animator, "Idle_Bool"));
         gemy.DizzyState();
         Assert.Equal(1f, gemy.animator.GetLayerWeight(1));
         hedge.Switch_On_PlayerAroundBool();
@@ -273,6 +276,10 @@ public class CreatureTests : GameTest
         Assert.Equal("HitLayer.Dizzy", hedge.animator.GetCurrentAnimatorStateInfo(1).fullName);
         mummy.WalkAwayState();
         Assert.True(Bool(mummy.animator, "WalkAway_Bool"));
+        mummy.IdleState();
+        Assert.True(Bool(mummy.animator, "Idle_Bool"));
+        mummy.LocoState();
+        Assert.False(Bool(mummy.animator, "Idle_Bool"));
         skeleton.AlertState();
         Assert.True(Bool(skeleton.animator, "SeeTarget_Bool"));
         skeleton.DizzyState();
